@@ -39,6 +39,11 @@ public class Achievement : MonoBehaviour {
    
   public void AchievementsGUI()
   {
+	gui.DrawTexture(plateX, 150f, 539f, 61f, IMAGE_TYPE.TEX_ICONS_PLATE_DESIGN);
+	gui.Label(plateX + 115f, 152f, 514f, 53f, " " + GameManager.SharedInstance.AchievementIcons[currentAchievementId], 16, Color.green);
+	gui.BeginGroup(plateX + 28f, 150f, 56f, 47f, "");
+	gui.DrawTexture(-(currentAchievementId * 56), 0f, 1456f, 47f, IMAGE_TYPE.TEX_ACHIEVEMENT_ICONS);
+	gui.EndGroup();
   }
   
   /// <summary>

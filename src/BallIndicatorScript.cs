@@ -126,7 +126,7 @@ public class BallIndicatorScript : MonoBehaviour {
 			// balls scatter within 1 unit and the rest within 2.
 			ballLenghtType = (BALL_LENGTH_TYPES)Random.Range(0, (BowlerScript.SharedInstance.bowlerType == BOWLER_TYPE.SPIN_BOWLER)?2:4);
 			
-			if (ballLenghtType == BALL_LENGTH_TYPES.LENGTH_BALL) {
+			if (ballLenghtType == BALL_LENGTH_TYPES.GOOD_LENGTH) {
 				 temppos = new Vector3(BallLengthTypes [(int)ballLenghtType].position.x + Random.Range(-1f,1f), 0, 
 					BallLengthTypes [(int)ballLenghtType].position.z + Random.Range(-1f,1f));
 			} else {
@@ -192,7 +192,7 @@ public class BallIndicatorScript : MonoBehaviour {
 	{
 		MySound.playSound(SOUND_CLIP.INGAME_CROWD_MUSIC, transform, 0.5f, true);
 		if (InGamecontroller.SharedInstance.isPlayerBatting) {
-			if (ballLenghtType == BALL_LENGTH_TYPES.LENGTH_BALL) {
+			if (ballLenghtType == BALL_LENGTH_TYPES.GOOD_LENGTH) {
 				ballSpinDirection = 2;
 			}
 			else {

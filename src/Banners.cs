@@ -34,7 +34,7 @@ public class Banners : MonoBehaviour
 		// runs after the draw, so the slide advances once per call of this method.
 		if (_currentBanner != null && (UnityEngine.BANNERS.NONE != currentBanner)) {
 			gui.BeginGroup(0, 585, 458, 57, string.Empty);
-			gui.DrawTexture (0,0,458,57, UnityEngine.IMAGE_TYPE.TEX_HUD_PLAYER_DETAILS_BOARD_LEFT);
+			gui.DrawTexture (0,0,458,57, IMAGE_TYPE.TEX_HUD_PLAYER_DETAILS_BOARD_LEFT);
 			_currentBanner ();
 			gui.EndGroup ();
 			updateBanner ();

@@ -60,9 +60,9 @@ public class EffectHandler : MonoBehaviour
 			EffectType.GetComponent<Animation>().animation.Play();
 			break;
 		}
-		// The texture for an effect is found by adding the enum's integer value to TEX_EFFECT_NO,
+		// The texture for an effect is found by adding the enum's integer value to TEX_EFFECT_1_RUN,
 		// so EFFECTS and the IMAGE_TYPE effect textures must stay in the same order.
-		EffectType.renderer.material.mainTexture = Images.getTexture(IMAGE_TYPE.TEX_EFFECT_NO + (int)effect);;
+		EffectType.renderer.material.mainTexture = Images.getTexture(IMAGE_TYPE.TEX_EFFECT_1_RUN + (int)effect);;
 		
 		// Textures for the glows, blur and patch are loaded only once, the first time glowRight
 		// has no texture; later calls reuse them.

@@ -245,7 +245,7 @@ public class GameManager : MonoBehaviour
         {
             selectBatsman = true;
             selectBowler = true;
-            InGamecontroller.SharedInstance.setCurrentInGameStateTo(InGamecontroller.SharedInstance.showPlayerSelectScreenAtStart ? INGAME_STATES.SELECT_PLAYER_SCREEN : INGAME_STATES.SHOW_PITCH);
+            InGamecontroller.SharedInstance.setCurrentInGameStateTo(InGamecontroller.SharedInstance.showPlayerSelectScreenAtStart ? INGAME_STATES.BATSMAN_ENTERING_GROUND : INGAME_STATES.SHOW_PITCH);
         }
         // A delayed switch never overrides the match-decision screen, and it is skipped once
         // stopAllCoroutine is set.
@@ -445,8 +445,8 @@ public class GameManager : MonoBehaviour
     private IMAGE_TYPE flagTexture(int teamIndex)
     {
         // This relies on the flag entries of IMAGE_TYPE being consecutive and in TEAMS order,
-        // starting at TEX_FLAG_INDIA. For example, index 4 (AUSTRALIA) gives TEX_FLAG_INDIA + 4.
-        return (IMAGE_TYPE)((int)IMAGE_TYPE.TEX_FLAG_INDIA + teamIndex);
+        // starting at TEX_INDIA_FLAG. For example, index 4 (AUSTRALIA) gives TEX_INDIA_FLAG + 4.
+        return (IMAGE_TYPE)((int)IMAGE_TYPE.TEX_INDIA_FLAG + teamIndex);
     }
 
     private void Reliance_Partner()
@@ -461,7 +461,7 @@ public class GameManager : MonoBehaviour
 
     private void sytarex_Trophy()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_SYTAREX_TROPHY);
+        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_ICC_TROPHY);
     }
 
     private void Ralletec_Logo()
@@ -2393,7 +2393,7 @@ public class GameManager : MonoBehaviour
             details.Name = names[player];
             details.BatsmanTypeLabel = batsmanTypes[player];
             // Any label other than "RH" is treated as left-handed.
-            details.batsManType = details.BatsmanTypeLabel.Equals("RH") ? BATSMAN_TYPE.RIGHT_HANDED : BATSMAN_TYPE.LEFT_HANDED;
+            details.batsManType = details.BatsmanTypeLabel.Equals("RH") ? BATSMAN_TYPE.RH_BATSMAN : BATSMAN_TYPE.LH_BATSMAN;
             details.BowlerBowlingTypeLabel = bowlingTypes[player];
             // Only "Fast", "Medium Fast" and "Spin" set a bowling type. Any other label leaves
             // BowlerBowlingType at its default, and the selection screens treat such a player as a

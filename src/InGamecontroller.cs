@@ -1539,9 +1539,9 @@ public class InGamecontroller : MonoBehaviour {
 			
 			for(int i=0, noStorePowers = Store.SharedInstance.StoreBattingUnLockList.Count; i < noStorePowers; i++){
 				// The power-up icons are laid out as normal/active pairs after
-				// TEX_SPRING_BAT_NORMAL, in STORE enum order, so the STORE value is doubled.
+				// BTN_SPRING_BAT_NORMAL, in STORE enum order, so the STORE value is doubled.
 				int index		=	(int)Store.SharedInstance.StoreBattingUnLockList[i] * 2;
-				if(gui.Button(895-i*55+5, 96f, 55, 55, (IMAGE_TYPE.TEX_SPRING_BAT_NORMAL)+index,(isSelectPowerUp ? ((IMAGE_TYPE.TEX_SPRING_BAT_NORMAL)+index+1) : ((IMAGE_TYPE.TEX_SPRING_BAT_NORMAL)+index)))){
+				if(gui.Button(895-i*55+5, 96f, 55, 55, (IMAGE_TYPE.BTN_SPRING_BAT_NORMAL)+index,(isSelectPowerUp ? ((IMAGE_TYPE.BTN_SPRING_BAT_NORMAL)+index+1) : ((IMAGE_TYPE.BTN_SPRING_BAT_NORMAL)+index)))){
 					if(isSelectPowerUp){
 						isSelectPowerUp	=	false;
 						enableStorePower((STORE)((int)Store.SharedInstance.StoreBattingUnLockList[i]));
@@ -1556,7 +1556,7 @@ public class InGamecontroller : MonoBehaviour {
 		}else{
 			for(int i=0, noStorePowers = Store.SharedInstance.StoreBowlingUnLockList.Count; i < noStorePowers; i++){
 				int index		=	(int)Store.SharedInstance.StoreBowlingUnLockList[i] * 2;
-				if(gui.Button(895-i*55+5, 96f, 55, 55, (IMAGE_TYPE.TEX_SPRING_BAT_NORMAL)+index,(isSelectPowerUp ? ((IMAGE_TYPE.TEX_SPRING_BAT_NORMAL)+index+1) : ((IMAGE_TYPE.TEX_SPRING_BAT_NORMAL)+index)))){
+				if(gui.Button(895-i*55+5, 96f, 55, 55, (IMAGE_TYPE.BTN_SPRING_BAT_NORMAL)+index,(isSelectPowerUp ? ((IMAGE_TYPE.BTN_SPRING_BAT_NORMAL)+index+1) : ((IMAGE_TYPE.BTN_SPRING_BAT_NORMAL)+index)))){
 					if(isSelectPowerUp){
 						isSelectPowerUp	=	false;
 						enableStorePower((STORE)((int)Store.SharedInstance.StoreBowlingUnLockList[i]));
@@ -1668,14 +1668,14 @@ public class InGamecontroller : MonoBehaviour {
 		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_COMMON_BG);
 		gui.DrawTexture(122,127,813,419, IMAGE_TYPE.TEX_TOSS_SCREEN_BG);
 		
-		// Flag images follow TEX_FLAG_INDIA in team index order. Country names are 25-pixel rows
+		// Flag images follow TEX_INDIA_FLAG in team index order. Country names are 25-pixel rows
 		// in one texture, clipped by the group.
-		gui.DrawTexture(740,215,150,83,(IMAGE_TYPE)(IMAGE_TYPE.TEX_FLAG_INDIA + GameManager.SharedInstance.playerTeamIndex));
+		gui.DrawTexture(740,215,150,83,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INDIA_FLAG + GameManager.SharedInstance.playerTeamIndex));
 		gui.BeginGroup(440,243,201,25,"");
 		gui.DrawTexture(0,-25*GameManager.SharedInstance.playerTeamIndex,201,200,IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_201x200);
 		gui.EndGroup();
 		
-		gui.DrawTexture(740,305,150,83,(IMAGE_TYPE)(IMAGE_TYPE.TEX_FLAG_INDIA + GameManager.SharedInstance.opponentTeamIndex));
+		gui.DrawTexture(740,305,150,83,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INDIA_FLAG + GameManager.SharedInstance.opponentTeamIndex));
 		gui.BeginGroup(440,333,201,25,"");
 		gui.DrawTexture(0,-25*GameManager.SharedInstance.opponentTeamIndex,201,200,IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_201x200);
 		gui.EndGroup();
@@ -1725,7 +1725,7 @@ public class InGamecontroller : MonoBehaviour {
 		
 		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_COMMON_BG);
 		gui.DrawTexture(108,156,749,352, IMAGE_TYPE.TEX_TARGET_SCREEN_BG);
-		gui.DrawTexture(450,204,65,27,(IMAGE_TYPE)(IMAGE_TYPE.TEX_FLAG_INDIA + (PlayerPrefs.GetInt("isPlayerBatting") == 1? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
+		gui.DrawTexture(450,204,65,27,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INDIA_FLAG + (PlayerPrefs.GetInt("isPlayerBatting") == 1? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
 		gui.BeginGroup(530,204,201,25,"");
 		gui.DrawTexture(0,-25*(PlayerPrefs.GetInt("isPlayerBatting") == 1? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex),201,200,IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_201x200);
 		gui.EndGroup();
@@ -1962,10 +1962,7 @@ public class InGamecontroller : MonoBehaviour {
 			
 			//Only when player is batting and wicket is taken only player has to get out. Opponent never gets out atleast once.
 			if(BatsmanScript.SharedInstance.isBatsManOut){
-				// The result of this call is overwritten at once by the next line, so every
-				// dismissal ends in BATSMAN_EXIT_GROUND. Both state entries still run their setup.
 				SharedInstance.setCurrentInGameStateTo(BatsmanScript.SharedInstance.BatsmanObject.outStatus == "Bowled out" ? (INGAME_STATES.BATSMAN_DISSAPOINTMENT_STATE) : (INGAME_STATES.BATSMAN_EXIT_GROUND		));
-				SharedInstance.setCurrentInGameStateTo(INGAME_STATES.BATSMAN_EXIT_GROUND);
 			}else{
 				SharedInstance.setCurrentInGameStateTo(INGAME_STATES.BOWLER_RETURN_BACK);	
 			}

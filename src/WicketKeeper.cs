@@ -102,7 +102,7 @@ public class WicketKeeper : MonoBehaviour
 	public void spawnKeeper()
 	{
 		// The keeper's side follows the batsman's handedness.
-		transform.position = BatsmanScript.SharedInstance.batsManType == BATSMAN_TYPES.RIGHT_HAND ? RightSidePosition.position : LeftSidePosition.position;
+		transform.position = BatsmanScript.SharedInstance.batsManType == BATSMAN_TYPE.RH_BATSMAN ? RightSidePosition.position : LeftSidePosition.position;
 		transform.eulerAngles = IdlePosition.eulerAngles;
 		// Cleared on spawn, so idle starts a run only after runFlag is set true again.
 		runFlag = false;

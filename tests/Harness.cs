@@ -1,0 +1,25 @@
+// Test helpers: a fresh game started through the player, commands fed as a player types them, and what it drew.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Play
+{
+	public static void Start(int seed = 1)
+	{
+		Engine.Echo = false;
+		Player.Program.Start(seed, null);
+	}
+
+	public static void Run(params string[] commands)
+	{
+		// One more frame after each command, so the screen shows the command's outcome.
+		foreach (var c in commands) { Player.Program.Execute(c); Engine.Frame(); }
+	}
+
+	public static bool Drew(string texture) => Engine.Draws.Any(d => d.Texture != null && d.Texture.EndsWith(texture));
+	public static bool Shows(string text) => Engine.Draws.Any(d => d.Text != null && d.Text.Contains(text));
+	public static bool Printed(string text) => Engine.Printed.Any(l => l.Contains(text));
+}
