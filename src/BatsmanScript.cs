@@ -26,11 +26,11 @@ public class BatsmanScript : MonoBehaviour {
 	public bool isBatsManOut				= false;
 
 	// How far (units along the pitch) the ball may be from the bat at the swipe, for each timing
-	public float perfectRange				= 10f;
-	public float goodRange					= 25f;
-	public float earlyRange					= 45f;
-	public float runSpeed					= 60f;
-	public float walkSpeed					= 40f;
+	private float perfectRange				= 10f;
+	private float goodRange					= 25f;
+	private float earlyRange					= 45f;
+	private float runSpeed					= 60f;
+	private float walkSpeed					= 40f;
 
 	private SwipeControl swipeControl;
 	private Vector3 runFrom;

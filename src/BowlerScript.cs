@@ -20,10 +20,10 @@ public class BowlerScript : MonoBehaviour {
 	public AnimationClip[] animationClip;				// Indexed by BOWLER_STATES
 	public Transform[] RunUpPositions;					// 0 left side, 1 right side
 	public Transform[] ReleasePositions;				// 0 left side, 1 right side
-	public float fastRunSpeed				= 70f;
-	public float spinRunSpeed				= 45f;
-	public float releaseTime				= 0.5f;		// Part of the throw clip when the ball is let go
-	public float settleSpeed				= 15f;
+	private float fastRunSpeed				= 70f;
+	private float spinRunSpeed				= 45f;
+	private float releaseTime				= 0.5f;		// Part of the throw clip when the ball is let go
+	private float settleSpeed				= 15f;
 
 	private int side						= 0;
 	private bool ballReleased				= false;

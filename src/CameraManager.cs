@@ -108,7 +108,7 @@ public class CameraManager : MonoBehaviour {
 			cam.LookAt(target);
 		}
 		// The running view is on while the batsmen run.
-		BatsManRunningCamera.enabled	=	BatsmanScript.SharedInstance != null && BatsmanScript.SharedInstance.currentState == BATSMAN_STATES.RUN;
+		BatsManRunningCamera.enabled	=	BatsmanScript.SharedInstance != null && (BatsmanScript.SharedInstance.currentState == BATSMAN_STATES.RUN || BatsmanScript.SharedInstance.currentState == BATSMAN_STATES.CANCEL_RUN);
 	}
 
 	private void placeCamera(Transform place, Transform lookAt){

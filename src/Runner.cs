@@ -11,10 +11,10 @@ public class Runner : MonoBehaviour {
 	public delegate void CurrentState();
 	public CurrentState _currentState;
 
-	public float runSpeed					= 60f;
-	public float walkSpeed					= 40f;
-	public float backUpDistance				= 10f;
-	public float backUpSpeed				= 10f;
+	private float runSpeed					= 60f;
+	private float walkSpeed					= 40f;
+	private float backUpDistance				= 10f;
+	private float backUpSpeed				= 10f;
 
 	private bool atBowlerEnd				= true;
 	private Vector3 runFrom;

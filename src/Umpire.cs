@@ -12,7 +12,7 @@ public class Umpire : MonoBehaviour {
 	public AnimationClip[] animationClip;			// One clip per UMPIRE_DECISION, in its order
 	public bool ShoulderNoBall				= false;	// No-ball for height: no free hit follows
 	public bool stopCoroutine				= false;	// Set to drop the pending state change
-	public float cheerGirlsTime				= 5.0f;		// Cheer girls lead on by themselves after this
+	private float cheerGirlsTime			= 5.0f;		// Cheer girls lead on by themselves after this
 
 	private BALL_TYPE ballType				= BALL_TYPE.GOOD_BALL;	// This delivery's type, counted once
 	private int ballIndex					= -1;		// Its place in BallsTypeList once decided

@@ -19,6 +19,14 @@ static class Play
 		foreach (var c in commands) { Player.Program.Execute(c); Engine.Frame(); }
 	}
 
+	// J5's path: Quick Match, Play, Skip the ground view, Play with the two openers, Skip their walk,
+	// the bowler picked by itself, the camera's pan to the pitch.
+	public static void ToPitch(int seed = 1)
+	{
+		Start(seed);
+		Run("click 760 421", "click 829 611", "wait 3", "click 829 611", "wait 1", "click 829 611", "wait 1", "click 829 611", "wait 5", "wait 3");
+	}
+
 	public static bool Drew(string texture) => Engine.Draws.Any(d => d.Texture != null && d.Texture.EndsWith(texture));
 	public static bool Shows(string text) => Engine.Draws.Any(d => d.Text != null && d.Text.Contains(text));
 	public static bool Printed(string text) => Engine.Printed.Any(l => l.Contains(text));

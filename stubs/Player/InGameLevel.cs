@@ -10,8 +10,8 @@ namespace Player
 		// ---- Places: 1 unit = 0.1 m, y up, pitch along z, batting end +z (see "Geometry" in the coordination notes) ----
 		static readonly Vector3 BattingStumps = new Vector3(0, 0, 100), BowlingStumps = new Vector3(0, 0, -100);
 		static readonly Vector3 StumpsBoxCenter = new Vector3(0, 3.6f, 8), StumpsBoxSize = new Vector3(3.2f, 7.2f, 16);
-		static readonly Vector3 Striker = new Vector3(4, 0, 92), SwipePoint = new Vector3(0, 0, 88), NonStriker = new Vector3(-4, 0, -92);
-		// Striker's ground at the keeper end, at the bowler end; the runner's at the keeper end, at the bowler end.
+		static readonly Vector3 SwipePoint = new Vector3(0, 0, 88);
+		// Striker's ground (his stance) at the keeper end, at the bowler end; the runner's at the keeper end, at the bowler end.
 		static readonly Vector3[] RunPositions = { new Vector3(4, 0, 92), new Vector3(4, 0, -92), new Vector3(-4, 0, 92), new Vector3(-4, 0, -92) };
 		static readonly Vector3 BatsmanBoxCenter = new Vector3(0, 9, 0), BatsmanBoxSize = new Vector3(5, 18, 4);
 		static readonly Vector3 BatsmanEnter = new Vector3(150, 0, 250), RunnerEnter = new Vector3(165, 0, 240), Exit = new Vector3(150, 0, 250);
@@ -122,9 +122,9 @@ namespace Player
 			indicator.swipeIndicator = swipe.transform;
 
 			// Players
-			GameObject playerBatsman = Person("playerBatsMan_RH", Striker, 180);
-			GameObject opponentBatsman = Person("OpponentBatsMan_RH", Striker, 180);
-			GameObject runner = Person("Runner", NonStriker, 180);
+			GameObject playerBatsman = Person("playerBatsMan_RH", RunPositions[0], 180);
+			GameObject opponentBatsman = Person("OpponentBatsMan_RH", RunPositions[0], 180);
+			GameObject runner = Person("Runner", RunPositions[3], 180);
 			AnimationClip[] batsmanClips = Clips(playerBatsman, Names("", typeof(BATSMAN_STATES)), BatsmanClips);
 			Clips(opponentBatsman, Names("", typeof(BATSMAN_STATES)), BatsmanClips);
 			Clips(runner, Names("", typeof(BATSMAN_STATES)), BatsmanClips);
