@@ -230,7 +230,7 @@ public class BatsmanScript : MonoBehaviour {
 
 	/*
 	 * Method : run()
-	 * Usage  : RUN and CANCEL_RUN; a run counts when he makes his ground at the other end while the ball is live
+	 * Usage  : RUN and CANCEL_RUN; a run counts when he makes his ground at the other end while the ball is live and nobody is out
 	 */
 	private void run(){
 		Transform[] ends		=	InGamecontroller.SharedInstance.RunPositons;
@@ -239,7 +239,7 @@ public class BatsmanScript : MonoBehaviour {
 		if(transform.position == runTo){
 			insideCrease				=	true;
 			isBatsmanAtCreaseEndLine	=	true;
-			if(currentState == BATSMAN_STATES.RUN && InGamecontroller.SharedInstance.currentState == INGAME_STATES.READY_TO_PLAY){
+			if(currentState == BATSMAN_STATES.RUN && InGamecontroller.SharedInstance.currentState == INGAME_STATES.READY_TO_PLAY && !isBatsManOut){
 				RunningRuns ++;
 				Debug.Log("DBG run completed t="+Time.time+" runs="+RunningRuns);
 				InGamecontroller.SharedInstance.CurrentMatchRuns ++;
