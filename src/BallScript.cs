@@ -60,9 +60,7 @@ public class BallScript : MonoBehaviour {
 		resetBallVariables();
 	}
 
-	INGAME_STATES dbgPrev;
 	void Update () {
-		if(InGamecontroller.SharedInstance.currentState != dbgPrev){ dbgPrev = InGamecontroller.SharedInstance.currentState; Debug.Log("DBG state "+dbgPrev+" t="+Time.time+" umpire="+Umpire.SharedInstance.currentDecision+" score="+InGamecontroller.SharedInstance.CurrentMatchRuns+"/"+InGamecontroller.SharedInstance.WicketCount+" runs="+BatsmanScript.SharedInstance.RunningRuns+" bat="+(BatsmanScript.SharedInstance.BatsmanObject==null?"-":BatsmanScript.SharedInstance.BatsmanObject.Name+" "+BatsmanScript.SharedInstance.BatsmanObject.BatsmanRuns)+" bowler="+(BowlerScript.SharedInstance.BowlerObject==null?"-":BowlerScript.SharedInstance.BowlerObject.Name)); }
 		if(BowlerScript.SharedInstance.releaseBall){
 			startDelivery();
 		}
@@ -74,7 +72,6 @@ public class BallScript : MonoBehaviour {
 			useTranslate	=	2;
 		}
 
-		if(useTranslate >= 0) Debug.Log("DBG f t="+Time.time+" m="+useTranslate+" p="+transform.position+" v="+velocity);
 		switch(useTranslate)
 		{
 		case 0:
@@ -115,7 +112,6 @@ public class BallScript : MonoBehaviour {
 		bounced				=	false;
 		useTranslate		=	0;
 		setRendererON();
-		Debug.Log("DBG release t="+Time.time+" hand="+hand+" bounce="+bounce+" v="+velocity+" kmh="+BallIndicatorScript.SharedInstance.GetBowlingspeed()+" spin="+BallIndicatorScript.SharedInstance.getSpinDirection());
 	}
 
 	private void delivery(){
@@ -166,7 +162,6 @@ public class BallScript : MonoBehaviour {
 		}
 		velocity			=	direction.normalized * hitSpeed * power;
 		isHitToBat			=	true;
-		Debug.Log("DBG hit "+BatsmanScript.SharedInstance.shotAccuracy+" dir="+direction+" v="+velocity);
 		isBallGrounded		=	false;
 		useTranslate		=	1;
 		InGamecontroller.SharedInstance.takeRunDecision	=	true;
@@ -254,7 +249,6 @@ public class BallScript : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider other){
-		Debug.Log("DBG trig "+other.name+" m="+useTranslate+" p="+transform.position);
 		if(other.tag == "StadiumBoundary"){
 			// Four once it has bounced, six on the full.
 			if(useTranslate == 1 && !isHitToBoundaryLine){

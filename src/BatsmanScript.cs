@@ -211,7 +211,6 @@ public class BatsmanScript : MonoBehaviour {
 			}else{
 				shotAccuracy	=	SHOT_ACCURACY.VERY_LATE;
 			}
-			Debug.Log("DBG swipe t="+Time.time+" shot="+shot+" d="+distance+" acc="+shotAccuracy);
 			setCurrentStateTo((BATSMAN_STATES)Mathf.Clamp((int)shot, (int)BATSMAN_STATES.HOOK, (int)BATSMAN_STATES.PULL));
 		}
 	}
@@ -241,7 +240,6 @@ public class BatsmanScript : MonoBehaviour {
 			isBatsmanAtCreaseEndLine	=	true;
 			if(currentState == BATSMAN_STATES.RUN && InGamecontroller.SharedInstance.currentState == INGAME_STATES.READY_TO_PLAY && !isBatsManOut){
 				RunningRuns ++;
-				Debug.Log("DBG run completed t="+Time.time+" runs="+RunningRuns);
 				InGamecontroller.SharedInstance.CurrentMatchRuns ++;
 				BatsmanObject.BatsmanRuns ++;
 				InGamecontroller.SharedInstance.toggleRunButton	=	true;

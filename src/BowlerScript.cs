@@ -97,7 +97,6 @@ public class BowlerScript : MonoBehaviour {
 			_currentState	=	idleToRunPose;
 			ballReleased	=	false;
 			toMark();
-			Debug.Log("DBG runup t="+Time.time);
 			break;
 		case BOWLER_STATES.BOWLER_FAST_RUN:
 		case BOWLER_STATES.BOWLER_SPIN_RUN:
