@@ -19,6 +19,23 @@ static class Play
 		foreach (var c in commands) { Player.Program.Execute(c); Engine.Frame(); }
 	}
 
+	// Commands exactly as the player runs them (no extra frames), where a swipe's moment matters.
+	public static void Script(params string[] commands)
+	{
+		foreach (var c in commands) Player.Program.Execute(c);
+	}
+
+	// Frames until the condition holds (at most the given seconds of frames); whether it came.
+	public static bool Until(System.Func<bool> condition, float seconds = 15)
+	{
+		for (int frame = 0; frame < seconds * 30; frame++)
+		{
+			if (condition()) return true;
+			Engine.Frame();
+		}
+		return condition();
+	}
+
 	// J5's path: Quick Match, Play, Skip the ground view, Play with the two openers, Skip their walk,
 	// the bowler picked by itself, the camera's pan to the pitch.
 	public static void ToPitch(int seed = 1)

@@ -8,6 +8,7 @@ public class MenuTests
 	{
 		Play.Start();
 		Assert.True(Play.Drew("TEX_MENU_BG") && Play.Drew("BTN_QUICK_MATCH_NORMAL") && Play.Drew("BTN_HELP_NORMAL") && Play.Drew("BTN_SOUND_ON"));
+		Assert.Single(WWW.Requests);
 		var music = Camera.main.GetComponent<AudioSource>();
 		Assert.True(music.isPlaying);
 		Play.Run("click 914 33", "wait 1");

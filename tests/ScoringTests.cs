@@ -79,4 +79,18 @@ public class ScoringTests
 		Assert.NotSame(striker, BatsmanScript.SharedInstance.BatsmanObject);
 		Assert.NotSame(bowler, BowlerScript.SharedInstance.BowlerObject);
 	}
+
+	[Fact]
+	public void ThreeFoursInAnOverUnlockSerialHitterAndItsPlateSlidesIn()
+	{
+		Play.ToPitch();
+		for (int ball = 0; ball < 3; ball++) Delivery(UMPIRE_DECISION.FOUR);
+		string name = GameManager.SharedInstance.AchievementIcons[(int)ACHIEVEMENTS.SERIAL_HITTER];
+		Assert.Equal(1, PlayerPrefs.GetInt(name));
+		Assert.Equal(0, Game.fourHitCount_serialHitter);
+		Assert.True(Play.Until(() => Play.Shows(name) && Play.Drew("TEX_ACHIEVEMENT_ICONS"), 1));
+		float plateX = Engine.Draws.Find(d => d.Texture != null && d.Texture.EndsWith("TEX_ICONS_PLATE_DESIGN")).Rect.x;
+		Play.Run("wait 0.3");
+		Assert.True(Engine.Draws.Find(d => d.Texture != null && d.Texture.EndsWith("TEX_ICONS_PLATE_DESIGN")).Rect.x > plateX);
+	}
 }
