@@ -82,7 +82,6 @@ namespace UnityEngine
 
 		public static void RegisterLevel(string name, Action build) => levels[name] = build;
 		internal static void RequestLevel(string name) => pendingLevel = name;
-		internal static int LevelIndex(string name) => levels.Keys.ToList().IndexOf(name);
 
 		public static void LoadLevelNow(string name)
 		{
@@ -251,15 +250,6 @@ namespace UnityEngine
 			var n = e.GetType().Name;
 			int a = n.IndexOf('<'), b = n.IndexOf('>');
 			return a >= 0 && b > a ? n.Substring(a + 1, b - a - 1) : n;
-		}
-		internal static Type FindType(string name)
-		{
-			foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
-			{
-				var t = asm.GetType(name) ?? asm.GetType("UnityEngine." + name);
-				if (t != null) return t;
-			}
-			return null;
 		}
 
 		// --- activation ---

@@ -6,78 +6,48 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
-	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 	public class Texture : Object
 	{
 		public virtual int width { get; set; } = 64;
 		public virtual int height { get; set; } = 64;
-		public FilterMode filterMode; public TextureWrapMode wrapMode; public int anisoLevel;
 	}
 	public class Texture2D : Texture
 	{
 		internal static Texture2D missing => new Texture2D(0, 0) { name = "(null)" };
 		public Texture2D(int w, int h) { width = w; height = h; }
-		public Texture2D(int w, int h, TextureFormat f, bool mip) : this(w, h) { }
-		public Color GetPixel(int x, int y) => Color.clear;
-		public void SetPixel(int x, int y, Color c) { }
-		public void Apply() { }
-		public bool LoadImage(byte[] d) => false;
 	}
-	public class Shader : Object { public static Shader Find(string n) => new Shader { name = n }; }
+	public class Shader : Object { }
 	public class Material : Object
 	{
 		Dictionary<string, object> props = new Dictionary<string, object>();
 		public Shader shader;
 		public Material() { }
 		public Material(Material src) { if (src != null) { name = src.name; shader = src.shader; props = new Dictionary<string, object>(src.props); } }
-		public Material(Shader s) { shader = s; }
 		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
 		public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
-		public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
-		public Vector2 mainTextureScale { get => GetTextureScale("_MainTex"); set => SetTextureScale("_MainTex", value); }
 		T Get<T>(string k, T d) => props.TryGetValue(k, out var v) && v is T t ? t : d;
 		public Color GetColor(string n) => Get(n + ":c", Color.white);
 		public void SetColor(string n, Color c) => props[n + ":c"] = c;
 		public Texture GetTexture(string n) { var t = Get<Texture>(n + ":t", null); return t ? t : null; }
 		public void SetTexture(string n, Texture t) => props[n + ":t"] = t;
-		public Vector2 GetTextureOffset(string n) => Get(n + ":o", Vector2.zero);
 		public void SetTextureOffset(string n, Vector2 v) => props[n + ":o"] = v;
-		public Vector2 GetTextureScale(string n) => Get(n + ":s", Vector2.one);
 		public void SetTextureScale(string n, Vector2 v) => props[n + ":s"] = v;
-		public float GetFloat(string n) => Get(n + ":f", 0f);
-		public void SetFloat(string n, float v) => props[n + ":f"] = v;
-		public bool HasProperty(string n) => true;
 	}
 
 	public class Renderer : Component
 	{
-		public bool enabled = true, castShadows = true, receiveShadows = true;
+		public bool enabled = true;
 		Material[] mats = { new Material() };
 		public Material material { get => mats.Length > 0 ? mats[0] : null; set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; } }
-		public Material sharedMaterial { get => material; set => material = value; }
-		public Material[] materials { get => mats; set => mats = value ?? new Material[0]; }
-		public Material[] sharedMaterials { get => mats; set => materials = value; }
-		public bool isVisible => enabled && gameObject.activeInHierarchy;
-		public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
 		internal override void CopyFrom(Component src) { mats = ((Renderer)src).mats.Select(m => m == null ? null : new Material(m)).ToArray(); }
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
-	public class TrailRenderer : Renderer { public float time = 1, startWidth = 1, endWidth = 1; public bool autodestruct; }
-	public class LineRenderer : Renderer { public void SetPosition(int i, Vector3 p) { } public void SetVertexCount(int n) { } public void SetWidth(float a, float b) { } public void SetColors(Color a, Color b) { } }
-	public class Mesh : Object { public Vector3[] vertices = new Vector3[0]; public int[] triangles = new int[0]; public Vector2[] uv = new Vector2[0]; public Bounds bounds; }
-	public class MeshFilter : Component { public Mesh mesh = new Mesh(); public Mesh sharedMesh { get => mesh; set => mesh = value; } }
+	public class TrailRenderer : Renderer { public float time = 1; }
 
-	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, depth, orthographicSize = 5;
+		public float fieldOfView = 60, orthographicSize = 5;
 		public bool orthographic;
-		public int cullingMask = -1;
-		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0);
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public Rect pixelRect => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height);
 		public float pixelWidth => pixelRect.width;
@@ -85,8 +55,6 @@ namespace UnityEngine
 		public float aspect => pixelHeight > 0 ? pixelWidth / pixelHeight : 1.5f;
 		public static Camera main => Engine.components.OfType<Camera>().FirstOrDefault(c => !c.destroyed && c.enabled && c.gameObject.activeInHierarchy && c.gameObject.tag == "MainCamera");
 		public static Camera mainCamera => main;
-		public static Camera current => main;
-		public static Camera[] allCameras => Engine.components.OfType<Camera>().Where(c => !c.destroyed && c.enabled && c.gameObject.activeInHierarchy).ToArray();
 		// Half extents of the view plane at distance 1 (perspective) or the half size (orthographic).
 		Vector2 Half() { float h = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); return new Vector2(h * aspect, h); }
 		Vector2 ToNdc(Vector3 s) { var r = pixelRect; return new Vector2((s.x - r.x) / r.width * 2 - 1, (s.y - r.y) / r.height * 2 - 1); }
@@ -108,23 +76,15 @@ namespace UnityEngine
 			if (orthographic) return new Ray(transform.position + transform.rotation * new Vector3(n.x * h.x, n.y * h.y, 0), transform.forward);
 			return new Ray(transform.position, transform.rotation * new Vector3(n.x * h.x, n.y * h.y, 1));
 		}
-		public Vector3 WorldToViewportPoint(Vector3 p) { var s = WorldToScreenPoint(p); var r = pixelRect; return new Vector3((s.x - r.x) / r.width, (s.y - r.y) / r.height, s.z); }
-		public Vector3 ViewportToWorldPoint(Vector3 v) { var r = pixelRect; return ScreenToWorldPoint(new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z)); }
-		public Ray ViewportPointToRay(Vector3 v) { var r = pixelRect; return ScreenPointToRay(new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, 0)); }
 	}
 
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-	public enum AnimationBlendMode { Blend, Additive }
+	public enum WrapMode { Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
+	public enum PlayMode { StopSameLayer = 0 }
 	public class AnimationClip : Object
 	{
 		public float length { get; set; } = 1;
-		public float frameRate { get; set; } = 30;
 		public WrapMode wrapMode;
-		public void AddEvent(AnimationEvent e) { }
 	}
-	public class AnimationEvent { public string functionName; public float time; }
 	public class AnimationState
 	{
 		public string name; public AnimationClip clip;
@@ -132,24 +92,19 @@ namespace UnityEngine
 		public bool enabled;
 		public WrapMode wrapMode;
 		public int layer;
-		public AnimationBlendMode blendMode;
 		public float length => clip != null ? clip.length : 0;
 		public float normalizedTime { get => length > 0 ? time / length : 1; set => time = value * length; }
-		public float normalizedSpeed { get => length > 0 ? speed / length : 0; set => speed = value * length; }
-		public void AddMixingTransform(Transform t) { }
 	}
 	public class Animation : Behaviour, IEnumerable
 	{
 		internal List<AnimationState> states = new List<AnimationState>();
 		internal bool wasOn;
 		AnimationClip _clip;
-		public bool playAutomatically = true, animatePhysics;
+		public bool playAutomatically = true;
 		public WrapMode wrapMode;
 		public AnimationClip clip { get => _clip; set { _clip = value; if (value != null && this[value.name] == null) AddClip(value, value.name); } }
 		public AnimationState this[string name] => states.FirstOrDefault(s => s.name == name);
 		public bool isPlaying => states.Any(s => s.enabled);
-		public bool IsPlaying(string name) => this[name]?.enabled ?? false;
-		public int GetClipCount() => states.Count;
 		public IEnumerator GetEnumerator() => states.ToList().GetEnumerator();
 		public void AddClip(AnimationClip c, string name)
 		{
@@ -158,10 +113,6 @@ namespace UnityEngine
 			if (s == null) states.Add(s = new AnimationState { name = name });
 			s.clip = c; s.wrapMode = c.wrapMode;
 		}
-		public void AddClip(AnimationClip c, string name, int first, int last) => AddClip(c, name);
-		public void RemoveClip(string name) => states.RemoveAll(s => s.name == name);
-		public void RemoveClip(AnimationClip c) => states.RemoveAll(s => s.clip == c);
-		public AnimationClip GetClip(string name) => this[name]?.clip;
 		static HashSet<string> warned = new HashSet<string>();
 		AnimationState Find(string name)
 		{
@@ -170,7 +121,6 @@ namespace UnityEngine
 			return s;
 		}
 		public bool Play() => _clip != null && Play(_clip.name);
-		public bool Play(PlayMode m) => Play();
 		public bool Play(string name) => Play(name, PlayMode.StopSameLayer);
 		public bool Play(string name, PlayMode mode)
 		{
@@ -181,21 +131,7 @@ namespace UnityEngine
 			return true;
 		}
 		public void CrossFade(string name) => Play(name);
-		public void CrossFade(string name, float fade) => Play(name);
-		public void CrossFade(string name, float fade, PlayMode mode) => Play(name);
-		public void Blend(string name) { var s = Find(name); if (s != null) s.enabled = true; }
-		public void Blend(string name, float w) => Blend(name);
-		public void Blend(string name, float w, float fade) => Blend(name);
-		public AnimationState PlayQueued(string name) { Play(name); return this[name]; }
-		public AnimationState PlayQueued(string name, QueueMode q) => PlayQueued(name);
-		public AnimationState CrossFadeQueued(string name) => PlayQueued(name);
-		public AnimationState CrossFadeQueued(string name, float f, QueueMode q) => PlayQueued(name);
 		public void Stop() { foreach (var s in states) { s.enabled = false; s.time = 0; } }
-		public void Stop(string name) { var s = this[name]; if (s != null) { s.enabled = false; s.time = 0; } }
-		public void Rewind() { foreach (var s in states) s.time = 0; }
-		public void Rewind(string name) { var s = this[name]; if (s != null) s.time = 0; }
-		public void Sample() { }
-		public void SyncLayer(int l) { }
 		internal void Advance(float dt)
 		{
 			if (!enabled) return;
@@ -217,30 +153,18 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public AudioClip() { }
 		public AudioClip(string name) { this.name = name; }
 		public float length { get; set; } = 1;
-		public int samples => (int)(length * 44100);
-		public int channels => 2;
-		public int frequency => 44100;
 	}
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1, pitch = 1, time, minDistance = 1, maxDistance = 500, panLevel, pan;
-		public bool loop, mute, playOnAwake = true, ignoreListenerVolume, ignoreListenerPause, bypassEffects;
-		public int priority = 128;
+		public float volume = 1, pitch = 1, time;
+		public bool loop;
 		bool playing;
 		public bool isPlaying => playing && clip != null;
 		public void Play() { if (clip == null) return; playing = true; time = 0; }
-		public void Play(ulong delay) => Play();
-		public void PlayDelayed(float d) => Play();
-		public void PlayOneShot(AudioClip c) { }
-		public void PlayOneShot(AudioClip c, float v) { }
 		public void Stop() { playing = false; time = 0; }
-		public void Pause() { playing = false; }
-		public static void PlayClipAtPoint(AudioClip c, Vector3 p) { }
-		public static void PlayClipAtPoint(AudioClip c, Vector3 p, float v) { }
 		internal void Advance(float dt)
 		{
 			if (!playing || clip == null || !enabled || AudioListener.pause) return;
@@ -249,6 +173,5 @@ namespace UnityEngine
 		}
 		internal override void CopyFrom(Component src) { playing = false; time = 0; }
 	}
-	public class AudioListener : Behaviour { public static float volume { get; set; } = 1; public static bool pause { get; set; } }
-	public class Light : Behaviour { public Color color = Color.white; public float intensity = 1, range = 10; }
+	public class AudioListener : Behaviour { public static bool pause { get; set; } }
 }

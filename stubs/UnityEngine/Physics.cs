@@ -5,11 +5,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-	[Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
-	[Flags] public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
-	public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
-	public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
+	[Flags] public enum RigidbodyConstraints { FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8 }
 
 	public struct Ray
 	{
@@ -17,7 +13,6 @@ namespace UnityEngine
 		public Ray(Vector3 origin, Vector3 direction) { o = origin; d = direction.normalized; }
 		public Vector3 origin { get => o; set => o = value; }
 		public Vector3 direction { get => d; set => d = value.normalized; }
-		public Vector3 GetPoint(float t) => o + d * t;
 		public override string ToString() => "Origin: " + o + ", Dir: " + d;
 	}
 	public struct RaycastHit
@@ -27,15 +22,12 @@ namespace UnityEngine
 		public float distance { get; set; }
 		public Collider collider { get; internal set; }
 		public Transform transform => collider?.transform;
-		public Rigidbody rigidbody => collider?.attachedRigidbody;
 	}
 	public struct ContactPoint { public Vector3 point { get; internal set; } public Vector3 normal { get; internal set; } public Collider thisCollider { get; internal set; } public Collider otherCollider { get; internal set; } }
 	public class Collision
 	{
 		public Collider collider { get; internal set; }
-		public GameObject gameObject => collider?.gameObject;
 		public Transform transform => collider?.transform;
-		public Rigidbody rigidbody => collider?.attachedRigidbody;
 		public Vector3 relativeVelocity { get; internal set; }
 		public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
 	}
@@ -43,42 +35,16 @@ namespace UnityEngine
 	{
 		public Vector3 center, extents;
 		public Bounds(Vector3 c, Vector3 size) { center = c; extents = size * 0.5f; }
-		public Vector3 size { get => extents * 2; set => extents = value * 0.5f; }
-		public Vector3 min => center - extents;
 		public Vector3 max => center + extents;
-		public bool Contains(Vector3 p) => p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
-		public bool Intersects(Bounds b) => min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
-		public void Encapsulate(Vector3 p) { var a = Vector3.Min(min, p); var b = Vector3.Max(max, p); center = (a + b) / 2; extents = (b - a) / 2; }
 	}
-	public class PhysicMaterial : Object { public float bounciness, dynamicFriction, staticFriction; }
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
-		public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
-		public float mass = 1, drag, angularDrag = 0.05f, maxAngularVelocity = 7;
+		public Vector3 velocity;
+		public bool useGravity = true, isKinematic, freezeRotation;
+		public float drag;
 		public RigidbodyConstraints constraints;
-		public RigidbodyInterpolation interpolation;
-		public CollisionDetectionMode collisionDetectionMode;
 		bool sleeping;
-		public Vector3 position { get => transform.position; set => transform.position = value; }
-		public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-		public void MovePosition(Vector3 p) => transform.position = p;
-		public void MoveRotation(Quaternion q) => transform.rotation = q;
-		public void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
-		public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
-		public void AddForce(Vector3 f, ForceMode m)
-		{
-			sleeping = false;
-			switch (m) { case ForceMode.Force: velocity += f / mass * Time.deltaTime; break; case ForceMode.Acceleration: velocity += f * Time.deltaTime; break; case ForceMode.Impulse: velocity += f / mass; break; default: velocity += f; break; }
-		}
-		public void AddRelativeForce(Vector3 f) => AddForce(transform.TransformDirection(f));
-		public void AddRelativeForce(Vector3 f, ForceMode m) => AddForce(transform.TransformDirection(f), m);
-		public void AddTorque(Vector3 t) { }
-		public void AddTorque(Vector3 t, ForceMode m) { }
-		public void Sleep() { sleeping = true; velocity = Vector3.zero; }
-		public void WakeUp() { sleeping = false; }
-		public bool IsSleeping() => sleeping;
 		internal void Integrate(float dt)
 		{
 			if (isKinematic || sleeping || !gameObject.activeInHierarchy) return;
@@ -95,7 +61,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true, isTrigger;
-		public PhysicMaterial material, sharedMaterial;
 		public Rigidbody attachedRigidbody { get { for (var t = transform; t != null; t = t.parent) { var r = t.GetComponent<Rigidbody>(); if (r != null) return r; } return null; } }
 		internal bool Live => !destroyed && enabled && gameObject.activeInHierarchy;
 		internal virtual bool IsSphere => false;
@@ -114,31 +79,22 @@ namespace UnityEngine
 			}
 		}
 		public Bounds bounds => new Bounds(WorldCenter, HalfExtents * 2);
-		public Vector3 ClosestPointOnBounds(Vector3 p) { var b = bounds; return Vector3.Max(b.min, Vector3.Min(b.max, p)); }
-		public bool Raycast(Ray ray, out RaycastHit hit, float dist) => Physics.RayCollider(ray, this, dist, out hit);
 	}
 	public class BoxCollider : Collider { public Vector3 center, size = Vector3.one; internal override Vector3 LocalCenter => center; internal override Vector3 LocalSize => size; }
 	public class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; internal override bool IsSphere => true; internal override Vector3 LocalCenter => center; internal override Vector3 LocalSize => new Vector3(radius * 2, 0, 0); }
-	public class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f, height = 2; public int direction = 1; internal override bool IsSphere => true; internal override Vector3 LocalCenter => center; internal override Vector3 LocalSize => new Vector3(radius * 2, 0, 0); }
-	public class MeshCollider : Collider { public Mesh sharedMesh; public bool convex; }
+	public class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f; internal override bool IsSphere => true; internal override Vector3 LocalCenter => center; internal override Vector3 LocalSize => new Vector3(radius * 2, 0, 0); }
 	public class CharacterController : Collider
 	{
 		public Vector3 center;
-		public float radius = 0.5f, height = 2, slopeLimit = 45, stepOffset = 0.3f;
-		public bool detectCollisions = true;
-		public Vector3 velocity { get; private set; }
-		public bool isGrounded => true;
-		public CollisionFlags collisionFlags => CollisionFlags.Below;
+		public float radius = 0.5f;
 		internal override bool IsSphere => true;
 		internal override Vector3 LocalCenter => center;
 		internal override Vector3 LocalSize => new Vector3(radius * 2, 0, 0);
-		public CollisionFlags Move(Vector3 motion) { transform.position += motion; velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero; return CollisionFlags.Below; }
-		public bool SimpleMove(Vector3 speed) { speed.y = 0; transform.position += speed * Time.deltaTime; velocity = speed; return true; }
 	}
 
 	public static class Physics
 	{
-		public const int DefaultRaycastLayers = ~4, AllLayers = -1, IgnoreRaycastLayer = 4;
+		public const int DefaultRaycastLayers = ~4;
 		public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
 		// A collider moved farther than this in one frame was placed, not moved: no sweep along the way (stand-in only).
 		public static float SweepLimit = 50;
@@ -146,8 +102,6 @@ namespace UnityEngine
 		static Dictionary<Collider, Vector3> lastCenter = new Dictionary<Collider, Vector3>();
 		static HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
 		internal static void Reset() { touching.Clear(); lastCenter.Clear(); ignored.Clear(); gravity = new Vector3(0, -9.81f, 0); }
-		public static void IgnoreCollision(Collider a, Collider b) => IgnoreCollision(a, b, true);
-		public static void IgnoreCollision(Collider a, Collider b, bool ig) { if (ig) { ignored.Add((a, b)); ignored.Add((b, a)); } else { ignored.Remove((a, b)); ignored.Remove((b, a)); } }
 
 		static bool Overlap(Collider a, Vector3 ca, Collider b, Vector3 cb)
 		{
@@ -249,24 +203,6 @@ namespace UnityEngine
 				if (RayCollider(ray, c, dist, out var h) && (!any || h.distance < hit.distance)) { hit = h; any = true; }
 			return any;
 		}
-		public static bool Raycast(Ray ray) => Raycast(ray, out _);
-		public static bool Raycast(Ray ray, float dist) => Raycast(ray, out _, dist);
-		public static bool Raycast(Ray ray, float dist, int mask) => Raycast(ray, out _, dist, mask);
 		public static bool Raycast(Vector3 o, Vector3 d, out RaycastHit hit, float dist = Mathf.Infinity, int mask = DefaultRaycastLayers) => Raycast(new Ray(o, d), out hit, dist, mask);
-		public static bool Raycast(Vector3 o, Vector3 d) => Raycast(new Ray(o, d), out _);
-		public static bool Raycast(Vector3 o, Vector3 d, float dist) => Raycast(new Ray(o, d), out _, dist);
-		public static bool Raycast(Vector3 o, Vector3 d, float dist, int mask) => Raycast(new Ray(o, d), out _, dist, mask);
-		public static bool Linecast(Vector3 a, Vector3 b, out RaycastHit hit, int mask = DefaultRaycastLayers) => Raycast(a, b - a, out hit, (b - a).magnitude, mask);
-		public static bool Linecast(Vector3 a, Vector3 b, int mask = DefaultRaycastLayers) => Raycast(a, b - a, out _, (b - a).magnitude, mask);
-		public static RaycastHit[] RaycastAll(Ray ray, float dist = Mathf.Infinity, int mask = DefaultRaycastLayers)
-		{
-			var l = new List<RaycastHit>();
-			foreach (var c in Engine.components.OfType<Collider>().Where(c => c.Live && ((1 << c.gameObject.layer) & mask) != 0).ToList()) if (RayCollider(ray, c, dist, out var h)) l.Add(h);
-			return l.OrderBy(h => h.distance).ToArray();
-		}
-		public static Collider[] OverlapSphere(Vector3 p, float r, int mask = AllLayers)
-		{
-			return Engine.components.OfType<Collider>().Where(c => c.Live && ((1 << c.gameObject.layer) & mask) != 0 && (c.IsSphere ? (c.WorldCenter - p).magnitude <= c.Radius + r : (Vector3.Max(c.WorldCenter - c.HalfExtents, Vector3.Min(c.WorldCenter + c.HalfExtents, p)) - p).magnitude <= r)).ToArray();
-		}
 	}
 }
