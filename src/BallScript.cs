@@ -24,11 +24,11 @@ public class BallScript : MonoBehaviour {
 
 	private float gravity					= 98.1f;		// 1 unit = 0.1 m
 	private float speedScale					= 10f / 3.6f;	// units per second for each km/h of the bowling speed
-	private float bounciness					= 0.6f;
+	private float bounciness					= 0.73f;
 	private float bounceFriction				= 0.85f;	// Speed kept along the ground at each bounce
 	private float rollBounce					= 10f;		// Slower than this down, it rolls
 	private float rollFriction				= 100f;
-	private float spinTurn					= 1.5f;		// Degrees of turn for each step of spin
+	private float spinTurn					= 3.5f;		// Degrees of turn for each step of spin
 	private float hitSpeed					= 480f;		// Off the bat for a PERFECT shot
 	private float groundShotDip				= 0.1f;		// Without loft the shot is played into the ground
 	private float handOverAngle				= 10f;		// A shot this close to the bowler is his to field

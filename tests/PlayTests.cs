@@ -10,12 +10,12 @@ public class PlayTests
 	static readonly string[][] Balls =
 	{
 		new[] { "click 480 300", "wait 4.5", "swipe 480 400 480 200", "wait 12" },
-		new[] { "click 480 300", "wait 4.4", "swipe 480 400 700 250", "wait 0.3", "click 887 273", "wait 3.4", "click 887 273", "wait 1", "click 871 273", "wait 14" },
-		new[] { "click 480 300", "wait 4.43", "swipe 480 400 700 250", "wait 12" },
-		new[] { "click 480 300", "wait 1", "click 58 273", "wait 3.4", "swipe 480 400 542 210", "wait 8", "click 829 611", "wait 1", "click 829 611", "wait 1", "click 795 600", "wait 4" },
+		new[] { "click 480 300", "wait 4.35", "swipe 480 400 720 350", "wait 0.3", "click 887 273", "wait 3.4", "click 887 273", "wait 1", "click 871 273", "wait 14" },
+		new[] { "click 480 300", "wait 4.45", "swipe 480 400 640 240", "wait 12" },
+		new[] { "click 480 300", "wait 1", "click 58 273", "wait 3.4", "swipe 480 400 680 500", "wait 8", "click 829 611", "wait 1", "click 829 611", "wait 1", "click 795 600", "wait 4" },
 		new[] { "click 480 300", "wait 1", "click 58 273", "wait 3.4", "swipe 480 400 480 200", "wait 12" },
 		new[] { "click 480 300", "wait 8", "click 829 611", "wait 6", "click 92 601", "wait 1", "click 829 611", "wait 2", "click 795 600", "wait 8" },
-		new[] { "click 480 300", "wait 6.0", "swipe 480 400 679 417", "wait 1.0", "click 887 273", "wait 10", "click 829 611", "wait 6" },
+		new[] { "click 480 300", "wait 4.5", "swipe 480 400 679 417", "wait 1.0", "click 887 273", "wait 10", "click 829 611", "wait 6" },
 	};
 
 	// Quick Match, Play, then Skip, Play, Skip, Play through the match start to the first pitch view.
@@ -53,7 +53,7 @@ public class PlayTests
 	{
 		PlayBalls(1);
 		var opener = Batsman.BatsmanObject;
-		Play.Script("click 480 300", "wait 4.4", "swipe 480 400 700 250", "wait 0.3", "click 887 273");
+		Play.Script("click 480 300", "wait 4.35", "swipe 480 400 720 350", "wait 0.3", "click 887 273");
 		Assert.True(Play.Until(() => Batsman.RunningRuns == 1, 5));
 		Assert.Equal(1, Game.CurrentMatchRuns);
 		Play.Script("click 887 273", "wait 1");
@@ -71,7 +71,7 @@ public class PlayTests
 	public void FourAlongTheGroundIsSignalledWithItsEffectAndCheerGirlsThenTheNextBall()
 	{
 		PlayBalls(2);
-		Play.Script("click 480 300", "wait 4.43", "swipe 480 400 700 250");
+		Play.Script("click 480 300", "wait 4.45", "swipe 480 400 640 240");
 		Assert.True(Play.Until(() => Game.currentState == INGAME_STATES.UMPIRE_DECISION));
 		Assert.Equal(UMPIRE_DECISION.FOUR, Umpire.SharedInstance.currentDecision);
 		Assert.True(BallScript.SharedInstance.isBallGrounded);
@@ -89,7 +89,7 @@ public class PlayTests
 	{
 		PlayBalls(3);
 		var striker = Batsman.BatsmanObject;
-		Play.Script("click 480 300", "wait 1", "click 58 273", "wait 3.4", "swipe 480 400 542 210");
+		Play.Script("click 480 300", "wait 1", "click 58 273", "wait 3.4", "swipe 480 400 680 500");
 		Assert.True(Play.Until(() => Game.currentState == INGAME_STATES.UMPIRE_DECISION));
 		Assert.Equal("Caught out", striker.outStatus);
 		Assert.Equal(1, Game.WicketCount);

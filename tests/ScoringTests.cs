@@ -34,6 +34,20 @@ public class ScoringTests
 	}
 
 	[Fact]
+	public void BallTurningDownTheLegSideIsCalledWideByTheKeeperAndIsNoBallOfTheOver()
+	{
+		Play.ToPitch(24);
+		Play.Run("click 480 300");
+		Assert.True(Play.Until(() => Umpire.SharedInstance.currentDecision == UMPIRE_DECISION.WIDE));
+		Assert.Equal(WICKET_KEEPER_STATES.DIVE_LEFT, WicketKeeper.SharedInstance.currentState);
+		Assert.Equal(EFFECTS.EFFECT_WIDE, Effects.SharedInstance.currentEffect);
+		Assert.True(Play.Until(() => Game.currentState == INGAME_STATES.SHOW_PITCH));
+		Assert.Equal(1, Game.TotalGameExtras);
+		Assert.Equal(0, Game.goodBallCnt);
+		Assert.True(Play.Shows("1/0") && Play.Shows("0.0"));
+	}
+
+	[Fact]
 	public void NoBallFromTheMeterGivesAFreeHitForTheNextBallOnly()
 	{
 		Play.ToPitch();

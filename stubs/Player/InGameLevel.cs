@@ -27,7 +27,7 @@ namespace Player
 		static readonly Vector3 KeeperBoxCenter = new Vector3(0, 10, 0), KeeperBoxSize = new Vector3(40, 20, 20), KeeperBallInHand = new Vector3(0, 8, -2);
 		const float PlanesZ = 160, PlanesHeight = 40, PlanesDepth = 2;
 		static readonly string[] PlaneNames = { "WK_LONG_OFF_SIDE", "WK_OFF_SIDE", "WK_FRONT_SIDE", "WK_LEG_SIDE", "WK_LONG_LEG_SIDE" };
-		static readonly float[] PlaneEdgesX = { -60, -20, -6, 6, 20, 60 };
+		static readonly float[] PlaneEdgesX = { -60, -20, -6, 6, 16, 60 };
 		static readonly Vector3 UmpireSpot = new Vector3(0, 0, -120);
 		static readonly Vector3 FielderControllerCenter = new Vector3(0, 10, 0); const float FielderControllerRadius = 12;
 		static readonly Vector3 FielderBallInHand = new Vector3(2, 12, 2);
