@@ -41,7 +41,7 @@ public class GUIManager : MonoBehaviour
 
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			// Once backkeypressflag is set, Escape does nothing until other code clears it.
+			// Once backkeypressflag is set, Escape does nothing until gui.setGUIScale clears it.
 			if(gui.backkeypressflag==false)
 			{
 
@@ -60,6 +60,7 @@ public class GUIManager : MonoBehaviour
 				if(GameStates.currentState == GAME_STATE.PAUSE_MENU )
 				{
 					
+					Time.timeScale = 1f;
 					GameStates.SetCurrent_State_TO(GAME_STATE.INGAME);
 				}
 				else
@@ -81,8 +82,8 @@ public class GUIManager : MonoBehaviour
 				}
 				else
 				{
-					// With no InGamecontroller in the scene, the flag is set and later Escape
-					// presses are ignored.
+					// With no InGamecontroller in the scene, the flag is set and further Escape
+					// handling is ignored until the next GUI pass.
 					gui.backkeypressflag= true;
 					
 					

@@ -786,8 +786,8 @@ public class GameManager : MonoBehaviour
         if (InGamecontroller.SharedInstance != null && InGamecontroller.SharedInstance.isDisplayHud && BallIndicatorScript.SharedInstance.isSoundEnable
             && gui.Button(890f, 585f, 52f, 52f, IMAGE_TYPE.BTN_PAUSE_NORMAL, IMAGE_TYPE.BTN_PAUSE_ACTIVE, null, ""))
         {
-            // Stopping time freezes gameplay. PauseMenu also forces it to 0 each frame, and only
-            // Resume or the return-to-menu path set it back to 1.
+            // Stopping time freezes gameplay. PauseMenu also forces it to 0 each frame, and
+            // Resume, Escape in the pause menu or the return-to-menu path set it back to 1.
             Time.timeScale = 0f;
             GameStates.SetCurrent_State_TO(GAME_STATE.PAUSE_MENU);
         }

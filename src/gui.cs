@@ -8,7 +8,8 @@ using System.Collections.Generic;
 public static class gui
 {
 	/// <summary>
-	/// Set by GUIManager once Escape has been handled outside a match; Escape is then ignored.
+	/// Set by GUIManager once Escape has been handled outside a match, and cleared by setGUIScale
+	/// at the next GUI pass: it only keeps a second GUIManager from handling the same press.
 	/// </summary>
 	public static bool backkeypressflag = false;
 	private static GUIStyle labelStyle = new GUIStyle ();
@@ -24,6 +25,7 @@ public static class gui
 	{
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (Screen.width / Constants.customWidth, Screen.height / Constants.customHeight, 1f));
 		groupOffsets.Clear ();
+		backkeypressflag = false;
 	}
 
 	/// <summary>

@@ -37,10 +37,11 @@ static class Play
 	}
 
 	// J5's path: Quick Match, Play, Skip the ground view, Play with the two openers, Skip their walk,
-	// the bowler picked by itself, the camera's pan to the pitch.
-	public static void ToPitch(int seed = 1)
+	// the bowler picked by itself, the camera's pan to the pitch; onTheMenu runs first, on the main menu.
+	public static void ToPitch(int seed = 1, params string[] onTheMenu)
 	{
 		Start(seed);
+		Run(onTheMenu);
 		Run("click 760 421", "click 829 611", "wait 3", "click 829 611", "wait 1", "click 829 611", "wait 1", "click 829 611", "wait 5", "wait 3");
 	}
 

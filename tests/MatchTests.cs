@@ -65,6 +65,19 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void AfterTheMenuPromptEscapePausesAndEscapeResumesTheDelivery()
+	{
+		Play.ToPitch(1, "key Escape", "click 360 383");
+		Play.Run("click 480 300", "wait 1", "key Escape");
+		Assert.Equal(GAME_STATE.PAUSE_MENU, GameStates.currentState);
+		Play.Run("key Escape");
+		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+		float resumed = Time.time;
+		Assert.True(Play.Until(() => InGamecontroller.SharedInstance.currentState == INGAME_STATES.READY_TO_PLAY, 8));
+		Assert.True(Time.time > resumed);
+	}
+
+	[Fact]
 	public void PlatformMessagesPauseReleaseImagesAndSetTheVendorId()
 	{
 		Play.ToPitch();

@@ -31,23 +31,21 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void EscapeOpensExitPromptNoClosesItAndLaterPressesAreIgnored()
+	public void EscapeOpensTheExitPromptASecondEscapeOrNoClosesItAndYesQuits()
 	{
 		Play.Start();
 		Play.Run("key Escape");
 		Assert.True(Play.Shows("Do you want to Exit From the Game ?"));
+		Play.Run("key Escape");
+		Assert.False(Play.Shows("Do you want to Exit"));
+		Play.Run("key Escape");
+		Assert.True(Play.Shows("Do you want to Exit"));
 		Play.Run("click 360 383");
 		Assert.False(Play.Shows("Do you want to Exit"));
 		Play.Run("key Escape");
-		Assert.False(Play.Shows("Do you want to Exit"));
+		Assert.True(Play.Shows("Do you want to Exit"));
 		Assert.False(Engine.QuitRequested);
-	}
-
-	[Fact]
-	public void ExitPromptYesQuits()
-	{
-		Play.Start();
-		Play.Run("key Escape", "click 585 383");
+		Play.Run("click 585 383");
 		Assert.True(Engine.QuitRequested);
 	}
 
