@@ -100,7 +100,7 @@ public class Achievement : MonoBehaviour {
 	showAchievement =false;
 	yield return new WaitForSeconds(0.5f);
 	
-	if(achievementList.Count>0)
+	if(achievementList.Count>0 && !showAchievement)
 	{
 		StartCoroutine(moveAchievementPlate());
 	}

@@ -161,11 +161,11 @@ public class BallCursor : MonoBehaviour {
 				switch( evt.phase)
 				{
 					case TouchPhase.Began:
-						OnTouchBegan(Input.GetTouch(i).deltaPosition.x,Input.GetTouch(i).deltaPosition.y);
+						OnTouchBegan(Input.GetTouch(i).position.x,Input.GetTouch(i).position.y);
 					break;
 					
 					case TouchPhase.Moved:
-						OnTouchMoved(Input.GetTouch(i).deltaPosition.x,Input.GetTouch(i).deltaPosition.y);
+						OnTouchMoved(Input.GetTouch(i).position.x,Input.GetTouch(i).position.y);
 					break;
 					
 					case TouchPhase.Stationary:
@@ -174,8 +174,7 @@ public class BallCursor : MonoBehaviour {
 					
 					case TouchPhase.Ended:
 						
-					// A tap fires only when the touch neither moved nor stayed still, because both
-					// of those clear checkTap.
+					// A tap fires only when the touch did not move, because moving clears checkTap.
 					if(evt.tapCount <= 1 && checkTap)
 					 {
 					 	SigleTap();
@@ -212,7 +211,6 @@ public class BallCursor : MonoBehaviour {
 	
 	public void OnTouchStationary()
 	{
-		checkTap = false;
 	}
  
 	/// <summary>

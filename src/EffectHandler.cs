@@ -23,6 +23,7 @@ public class EffectHandler : MonoBehaviour
     public int colNumber = 0;
     public int totalCells = 9;
 	public int fps = 3;
+	private float blurStartTime;
 	
 	private static EffectHandler _instance = null;
 	/// <summary>
@@ -73,9 +74,10 @@ public class EffectHandler : MonoBehaviour
 			BlurEffect.renderer.material.mainTexture = Images.getTexture(IMAGE_TYPE.TEX_BLUR_SPRITE);
 			Yellow_Patch.renderer.material.mainTexture = Images.getTexture(IMAGE_TYPE.TEX_YELLOW_PATCH);
 		}
+		// A second StartEffect inside the 1.4 second window cancels the first timer.
+		StopAllCoroutines();
 		StartCoroutine(blurEffectWait(0.05f));		
-		// The overlay hides itself 1.4 seconds after it starts; a second StartEffect inside that
-		// window does not cancel the first timer.
+		// The overlay hides itself 1.4 seconds after it starts.
 		StartCoroutine(effectWaittime(1.4f));
 	}
 
@@ -96,6 +98,7 @@ public class EffectHandler : MonoBehaviour
 	private IEnumerator blurEffectWait(float sec)
 	{
 		startBlurEffect = true;
+		blurStartTime = Time.time;
 		yield return new WaitForSeconds(sec);
 		BlurEffect.renderer.enabled = true;
 	}
@@ -140,7 +143,7 @@ public class EffectHandler : MonoBehaviour
 	private void SetSpriteAnimation(int colCount ,int rowCount, int rowNumber ,int colNumber, int totalCells, int fps, Transform effectTransform)
 	{
 		// Calculate index
-		int index = (int)(Time.time * fps);
+		int index = (int)((Time.time - blurStartTime) * fps);
 		
 		// Repeat when exhausting all cells
 		index = index % totalCells;

@@ -387,7 +387,8 @@ public class Fielder : MonoBehaviour
         transform.LookAt(WicketKeeper.SharedInstance.transform);
 
         // The ball is released at 60.8 percent of the throw clip and shown in hand from 36.3
-        // percent. The thrown flag makes the release happen only once.
+        // percent. The thrown flag makes the release happen only once and keeps the ball out of the
+        // hand after it.
         if (!BallScript.SharedInstance.isBallThrownAtWeeketKeeper && animaton[animationClip[(int)currentState].name].normalizedTime >= 0.608f)
         {
             ballPosition.renderer.enabled = false;
@@ -397,7 +398,7 @@ public class Fielder : MonoBehaviour
             WicketKeeper.SharedInstance.fielder = transform;
             BallScript.SharedInstance.setRendererON();
         }
-        else if (animaton[animationClip[(int)currentState].name].normalizedTime >= 0.363f)
+        else if (!BallScript.SharedInstance.isBallThrownAtWeeketKeeper && animaton[animationClip[(int)currentState].name].normalizedTime >= 0.363f)
         {
             ballPosition.renderer.enabled = true;
         }

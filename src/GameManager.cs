@@ -110,7 +110,7 @@ public class GameManager : MonoBehaviour
     /// 3 plays 20 overs with OverLimit 4. Keep both at five entries, because the over arrows wrap
     /// at 4.
     /// </summary>
-    private int[] overs = new int[] { 3, 5, 500, 20, 50 };
+    private int[] overs = new int[] { 3, 5, 10, 20, 50 };
     private int[] OversLimit = new int[] { 1, 2, 3, 4, 10 };
     /// <summary>
     /// wickets and WicketsLimit are parallel arrays indexed by WicketIndex (0..2). For example,
@@ -1569,7 +1569,7 @@ public class GameManager : MonoBehaviour
             int row = 0;
             while (achievement < 26)
             {
-                Rect rowRect = new Rect(0f, achievement + row * 65, 514f, 53f);
+                Rect rowRect = new Rect(0f, row * 65, 514f, 53f);
                 if (rowRect.yMax >= scrollPosition.y && rowRect.yMin <= scrollPosition.y + viewRect.height)
                 {
                     gui.DrawTexture(0f, row * 65, 539f, 61f, IMAGE_TYPE.TEX_ICONS_PLATE_DESIGN);

@@ -438,8 +438,8 @@ public class InGamecontroller : MonoBehaviour {
 		}
 
 		// Total distance covered for each over
-		// if overs and balls match then we will not have good balls. 20 aug
-		if(goodBallCnt > 0){
+		// A closed over leaves no good balls in the open one, but its balls still count.
+		if(goodBallCnt > 0 || NoOfOversDone > 0){
 			// Over count is whole overs times six plus the good balls of the open over. Example: 3
 			// overs done and 4 good balls gives 22 balls.
 			totalGoodBalls		=  (6 * NoOfOversDone) + goodBallCnt;
@@ -448,8 +448,7 @@ public class InGamecontroller : MonoBehaviour {
 			RunRate				= CurrentMatchRuns / totalGoodBalls * 6;
 		}
 
-		// NoOfBalls shows on the result popup and is copied to GameManager at match end, so it
-		// lags by one over when an over has just closed.
+		// NoOfBalls shows on the result popup and is copied to GameManager at match end.
 		NoOfBalls = totalGoodBalls;
 	}
 	/*
@@ -774,7 +773,7 @@ public class InGamecontroller : MonoBehaviour {
 			// earlier one. If none matches, isPlayerTeamWin keeps its earlier value.
 			if(isPlayerBatting && CurrentMatchRuns >= TargetRuns && WicketCount <= TotalWicketsforPlay){
 				isPlayerTeamWin				= true;
-			}if(isPlayerBatting == false && CurrentMatchRuns < TargetRuns && WicketCount >= TotalWicketsforPlay ){
+			}if(isPlayerBatting == false && CurrentMatchRuns < TargetRuns && (WicketCount >= TotalWicketsforPlay || NoOfOversDone == TotalOversToPlay) ){
 				isPlayerTeamWin				= true;
 			}if(isPlayerBatting && CurrentMatchRuns < TargetRuns && WicketCount >= TotalWicketsforPlay ){
 				isPlayerTeamWin				= false;

@@ -125,7 +125,7 @@ public class SwipeControl
 		} else {
 			// Left-handers use a mirrored sector order counted down from 10.
 			degree = ClampAngle (degree + 180, 0, 360);
-			return (BATSMAN_STATES)(int)(11 - (degree / shotAngleConstant) - 1);
+			return (BATSMAN_STATES)(int)Mathf.Max (0, 11 - (degree / shotAngleConstant) - 1);
 		}
 		
 		

@@ -139,6 +139,8 @@ public class TouchMovement : MonoBehaviour
 							StartCoroutine (CheckForSingleTap (0.5f));
 						}
 						else if (t.tapCount >= 2 && checkTap) {
+							// A double tap cancels the single tap still queued from its first release.
+							StopAllCoroutines ();
 							StartCoroutine (CheckForDoubleTap (0.2f));
 						}
 						
@@ -155,13 +157,12 @@ public class TouchMovement : MonoBehaviour
 	
 	public void OnTouchBegan ()
 	{
-		// Moving or holding still clears the flag, so only an uninterrupted touch counts as a tap.
+		// Moving clears the flag, so only a touch that does not move counts as a tap.
 		checkTap = true;
 	}
 
 	public void OnTouchStationary ()
 	{
-		checkTap = false;
 	}
 	
 	public void OnTouchMoved (float deltaX, float deltaY)
@@ -196,8 +197,7 @@ public class TouchMovement : MonoBehaviour
 		yield return new WaitForSeconds (sec);
 		
 		DoubleTap ();
-		// Stops every coroutine on this object, including a pending single-tap one, so a double
-		// tap cancels a queued single tap.
+		// Stops every coroutine on this object, including a single-tap one queued since.
 		StopAllCoroutines ();
 		
 	}

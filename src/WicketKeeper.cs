@@ -276,7 +276,7 @@ public class WicketKeeper : MonoBehaviour
 	{
 		// Example: at RunSpeeed 52 and 60 fps, the keeper moves about 0.87 units per frame.
 		transform.position = Vector3.MoveTowards(transform.position, new Vector3(StumpPosition.position.x,0,StumpPosition.position.z), RunSpeeed*Time.deltaTime);
-		if(transform.position == StumpPosition.position)
+		if(transform.position == new Vector3(StumpPosition.position.x,0,StumpPosition.position.z))
 		{
 			setCurrentStateTo(WICKET_KEEPER_STATES.IDLE);
 		}

@@ -42,6 +42,11 @@ public class PlayTests
 		Assert.Equal(SHOT_ACCURACY.PERFECT, Batsman.shotAccuracy);
 		Assert.True(BallScript.SharedInstance.isHitToBat);
 		Assert.True(Play.Drew("TEX_HUD_SHOT_ACCURACY"));
+		// Once the fielder lets the throw go, the ball is no longer shown in his hand.
+		Assert.True(Play.Until(() => BallScript.SharedInstance.isBallThrownAtWeeketKeeper));
+		var thrower = WicketKeeper.SharedInstance.fielder.GetComponent<Fielder>();
+		Play.Run("wait 0.2");
+		Assert.False(thrower.ballPosition.renderer.enabled);
 		Play.Script("wait 11");
 		Assert.Equal(INGAME_STATES.SHOW_PITCH, Game.currentState);
 		Assert.Equal(0, Game.CurrentMatchRuns);

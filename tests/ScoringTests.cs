@@ -87,6 +87,7 @@ public class ScoringTests
 		Assert.Equal(1, Game.NoOfOversDone);
 		Assert.Equal(1, bowler.Maidens);
 		Assert.Equal(1, bowler.OverCount);
+		Assert.Equal(6, Game.NoOfBalls);
 		Assert.Equal(GAME_STATE.BOWLER_SELECT_SCREEN, GameStates.currentState);
 		Play.Run("wait 5");
 		Assert.Equal(INGAME_STATES.SHOW_PITCH, Game.currentState);
