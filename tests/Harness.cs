@@ -36,7 +36,7 @@ static class Play
 		return condition();
 	}
 
-	// J5's path: Quick Match, Play, Skip the ground view, Play with the two openers, Skip their walk,
+	// The match start: Quick Match, Play, Skip the ground view, Play with the two openers, Skip their walk,
 	// the bowler picked by itself, the camera's pan to the pitch; onTheMenu runs first, on the main menu.
 	public static void ToPitch(int seed = 1, params string[] onTheMenu)
 	{
