@@ -396,7 +396,7 @@ public class GameManager : MonoBehaviour
         // 1280x800 the size is 760x512.5.
         if (Screen.width > 1024)
         {
-            touchZone = new Rect(700f, 244f, 570 * Screen.width / 960f, 410 * Screen.height / 640f);
+            touchZone = new Rect(700f, 244f, 570 * Screen.width / Constants.customWidth, 410 * Screen.height / Constants.customHeight);
         }
         else
         {
@@ -451,22 +451,22 @@ public class GameManager : MonoBehaviour
 
     private void Reliance_Partner()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_RELIANCE_PARTNER);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_RELIANCE_PARTNER);
     }
 
     private void Reliance_Games()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_RELIANCE_GAMES);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_RELIANCE_GAMES);
     }
 
     private void sytarex_Trophy()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_ICC_TROPHY);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_ICC_TROPHY);
     }
 
     private void Ralletec_Logo()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_LOADING_RALLETEC_LOGO);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_LOADING_RALLETEC_LOGO);
     }
 
     private void SYTAREX_Logo()
@@ -479,7 +479,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     private void Loading()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_BG_LOADING);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_BG_LOADING);
         if (Time.time - StartTime >= 5f)
         {
             StartTime = Time.time;
@@ -522,7 +522,7 @@ public class GameManager : MonoBehaviour
     {
         MySound.playSound(SOUND_CLIP.MAIN_MENU, Camera.main.transform, 1f, true);
         isLoading = false;
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_MENU_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_MENU_BG);
         if (Screen.width == 1024 || Screen.width == 2048)
         {
             if (gui.Button(576f, 390f, 368f, 62f, IMAGE_TYPE.BTN_QUICK_MATCH_NORMAL, IMAGE_TYPE.BTN_QUICK_MATCH_ACTIVE, null, ""))
@@ -570,7 +570,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     private void SelectTeam()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(31f, 171f, 904f, 349f, IMAGE_TYPE.TEX_SELECT_TEAM_BG);
         gui.DrawTexture(682f, 183f, 228f, 40f, IMAGE_TYPE.TEX_QUICKPLAY);
         gui.DrawTexture(878f, 0f, 78f, 96f, IMAGE_TYPE.TEX_BELTARIX_LOGO);
@@ -722,7 +722,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     private void OtherSelection()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(163f, 172f, 764f, 372f, IMAGE_TYPE.TEX_OTHERSELECTION_MENU_BG);
         gui.DrawTexture(878f, 0f, 78f, 96f, IMAGE_TYPE.TEX_BELTARIX_LOGO);
 
@@ -773,7 +773,7 @@ public class GameManager : MonoBehaviour
 
     private void Playmode()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(279f, 174f, 400f, 303f, IMAGE_TYPE.TEX_PLAY_MODE_BG);
     }
 
@@ -834,7 +834,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     private void SelectTeamTour()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(206f, 171f, 554f, 280f, IMAGE_TYPE.TEX_TOURNAMENT_SELECT_TEAM_BG);
         gui.DrawTexture(878f, 0f, 78f, 96f, IMAGE_TYPE.TEX_BELTARIX_LOGO);
 
@@ -938,7 +938,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     private void GroupsPointTable()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(11f, 110f, 949f, 438f, IMAGE_TYPE.TEX_TOURNAMENT_GROUP);
         if (isPlayerInGroupA)
         {
@@ -1012,7 +1012,7 @@ public class GameManager : MonoBehaviour
 
     private void Tour_Teams_Match()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(108f, 38f, 749f, 550f, IMAGE_TYPE.TEX_SELECT_TEAM_BG);
         gui.DrawTexture(275f, 95f, 426f, 44f, IMAGE_TYPE.TEX_TOURNAMENT_GROUP_INFO);
         // Group rounds (0..2) show the first category cell. Knockout rounds 3 and 4 shift by one
@@ -1098,7 +1098,7 @@ public class GameManager : MonoBehaviour
 
     private void OtherSelectionTour()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(159f, 113f, 645f, 436f, IMAGE_TYPE.TEX_TOURNAMENTGROUND_BG);
 
         gui.BeginGroup(300f, 247f, 358f, 46f, "");
@@ -1235,13 +1235,13 @@ public class GameManager : MonoBehaviour
         int battingTeam = InGamecontroller.SharedInstance.isPlayerBatting ? playerTeamIndex : opponentTeamIndex;
         int bowlingTeam = InGamecontroller.SharedInstance.isPlayerBatting ? opponentTeamIndex : playerTeamIndex;
 
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(0f, 31f, 960f, 543f, IMAGE_TYPE.TEX_SCOREBOARD_BG_BATTING);
         FlurryIntegration.SharedInstance.LogEventsFlurry("" + FLURRY_EVENTS.SCORECARD_EVENT);
 
         if (battingScoreBoard)
         {
-            gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+            gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
             gui.DrawTexture(0f, 0f, 78f, 96f, IMAGE_TYPE.TEX_BELTARIX_LOGO);
             gui.DrawTexture(0f, 31f, 960f, 543f, IMAGE_TYPE.TEX_SCOREBOARD_BG_BATTING);
             gui.DrawTexture(330f, 52f, 65f, 27f, flagTexture(battingTeam));
@@ -1265,7 +1265,7 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+            gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
             gui.DrawTexture(0f, 31f, 960f, 547f, IMAGE_TYPE.TEX_SCOREBOARD_BG_BOWLING);
             gui.DrawTexture(0f, 0f, 78f, 96f, IMAGE_TYPE.TEX_BELTARIX_LOGO);
             gui.DrawTexture(330f, 52f, 65f, 27f, flagTexture(bowlingTeam));
@@ -1307,7 +1307,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     private void store()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_STORE_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_STORE_BG);
         gui.DrawTexture(328f, 99f, 152f, 28f, IMAGE_TYPE.BTN_ACHIEVEMENT_BATTING_NORMAL);
         gui.DrawTexture(516f, 99f, 152f, 28f, IMAGE_TYPE.BTN_ACHIEVEMENT_BOWLING_ACTIVE);
         gui.DrawTexture(705f, 99f, 152f, 28f, IMAGE_TYPE.BTN_BUY_COINS_NORMAL);
@@ -1609,7 +1609,7 @@ public class GameManager : MonoBehaviour
 
     private void AboutUs()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(20f, 95f, 913f, 459f, IMAGE_TYPE.TEX_HELP_ABOUTUS_BG);
         gui.DrawTexture(701f, 109f, 196f, 40f, IMAGE_TYPE.TEX_ABOUT_US_TUTORIAL_COMMON_PLATE);
         gui.DrawTexture(878f, 0f, 78f, 96f, IMAGE_TYPE.TEX_BELTARIX_LOGO);
@@ -1627,7 +1627,7 @@ public class GameManager : MonoBehaviour
 
     private void help()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(878f, 0f, 78f, 96f, IMAGE_TYPE.TEX_BELTARIX_LOGO);
         gui.DrawTexture(20f, 95f, 913f, 459f, IMAGE_TYPE.TEX_HELP_ABOUTUS_BG);
         gui.DrawTexture(0f, 170f, 876f, 377f, IMAGE_TYPE.TEX_HELP_BATTING_DETAILS);
@@ -1641,7 +1641,7 @@ public class GameManager : MonoBehaviour
 
     private void GameCenter()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         if (gui.Button(54f, 574f, 190f, 52f, IMAGE_TYPE.BTN_BACK_NORMAL, IMAGE_TYPE.BTN_BACK_ACTIVE, null, ""))
         {
             GameStates.SetCurrent_State_TO(GAME_STATE.MAIN_MENU);
@@ -1655,7 +1655,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     private void BatsmanSelectScreen()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(0f, 31f, 960f, 543f, IMAGE_TYPE.TEX_SCOREBOARD_BG_BATTING);
         if (PlayerPrefs.GetInt("isPlayerBatting") == 0)
         {
@@ -1800,7 +1800,7 @@ public class GameManager : MonoBehaviour
 
     private void StartBatsmanSelectScreen()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(0f, 31f, 960f, 543f, IMAGE_TYPE.TEX_SCOREBOARD_BG_BATTING);
         gui.DrawTexture(0f, 0f, 78f, 96f, IMAGE_TYPE.TEX_BELTARIX_LOGO);
         if (PlayerPrefs.GetInt("isPlayerBatting") == 0)
@@ -1890,7 +1890,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     private void BowlerSelectScreen()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_COMMON_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_COMMON_BG);
         gui.DrawTexture(0f, 31f, 960f, 543f, IMAGE_TYPE.TEX_SCOREBOARD_BG_BOWLING);
         gui.DrawTexture(0f, 0f, 78f, 96f, IMAGE_TYPE.TEX_BELTARIX_LOGO);
         if (PlayerPrefs.GetInt("isPlayerBatting") == 0)
@@ -2133,7 +2133,7 @@ public class GameManager : MonoBehaviour
 
     private void MatchResult_PopUp()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_GAME_OVER_BG);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_GAME_OVER_BG);
         gui.Label(275f, 190f, 390f, 280f, "You have Scored \n" + CurrentMatchRuns + " Runs in " + NoOfBalls + " Balls ", 24, Color.white, TextAnchor.MiddleCenter);
         if (gui.Button(670f, 545f, 208f, 42f, IMAGE_TYPE.BTN_CONTINUE_NORMAL, IMAGE_TYPE.BTN_CONTINUE_ACTIVE, null, ""))
         {
@@ -2178,7 +2178,7 @@ public class GameManager : MonoBehaviour
 
     private void DisplayHighScore()
     {
-        gui.DrawTexture(0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_HIGH_SCORE);
+        gui.DrawTexture(0f, 0f, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_HIGH_SCORE);
         gui.Label(112f, 137f, 390f, 280f, "3 ", 24, myChocklateColor, TextAnchor.MiddleCenter);
         gui.Label(112f, 202f, 390f, 280f, "5 ", 24, myChocklateColor, TextAnchor.MiddleCenter);
         gui.Label(112f, 265f, 390f, 280f, "10 ", 24, myChocklateColor, TextAnchor.MiddleCenter);
