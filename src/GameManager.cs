@@ -2063,7 +2063,7 @@ public class GameManager : MonoBehaviour
             + InGamecontroller.SharedInstance.NoOfOversDone + "." + InGamecontroller.SharedInstance.goodBallCnt + "  overs", 22, Color.white);
         // The run rate is computed over the full overs allowed, not the overs bowled. For example,
         // 150 runs in a 20-over match shows 7.5.
-        gui.Label(83f, 245f, 400f, 35f, "R/R :  " + ((float)InGamecontroller.SharedInstance.CurrentMatchRuns / (float)InGamecontroller.SharedInstance.TotalOversToPlay).ToString("f1"), 18, Color.white);
+        gui.Label(83f, 245f, 400f, 35f, "R/R :  " + ((float)InGamecontroller.SharedInstance.CurrentMatchRuns / InGamecontroller.SharedInstance.TotalOversToPlay).ToString("f1"), 18, Color.white);
 
         gui.BeginGroup(132f, 302f, 750f, 220f, " ");
         // The top-3 lists are built once per visit and released on Continue, so a sort is not
@@ -2101,7 +2101,7 @@ public class GameManager : MonoBehaviour
         gui.Label(85f, 420f, 400f, 35f, "" + TEAMS[PlayerPrefs.GetInt("isPlayerBatting") == 0 ? playerTeamIndex : opponentTeamIndex] + "  0/0 of " + overs[OverIndex] + " overs", 20, Color.white);
         // The target is one more than the first innings score. For example, 150 runs means 151 to
         // win.
-        gui.Label(84f, 455f, 400f, 35f, "Required R/R : " + ((float)(InGamecontroller.SharedInstance.CurrentMatchRuns + 1) / (float)InGamecontroller.SharedInstance.TotalOversToPlay).ToString("f1"), 18, Color.white);
+        gui.Label(84f, 455f, 400f, 35f, "Required R/R : " + ((float)(InGamecontroller.SharedInstance.CurrentMatchRuns + 1) / InGamecontroller.SharedInstance.TotalOversToPlay).ToString("f1"), 18, Color.white);
         gui.Label(85f, 512f, 600f, 35f, " " + TEAMS[PlayerPrefs.GetInt("isPlayerBatting") == 0 ? playerTeamIndex : opponentTeamIndex] + " Need " + (InGamecontroller.SharedInstance.CurrentMatchRuns + 1) + " Runs to Win", 20, Color.white);
 
         if (gui.Button(670f, 574f, 250f, 52f, IMAGE_TYPE.BTN_CONTINUE_NORMAL, IMAGE_TYPE.BTN_CONTINUE_ACTIVE, null, ""))
