@@ -126,11 +126,11 @@ public class GameManager : MonoBehaviour
     public ArrayList Group_B = new ArrayList();
     public List<Player_Details> PlayerTeam = new List<Player_Details>();
     public List<Player_Details> OpponentTeam = new List<Player_Details>();
-    private int y1 = 68;
-    private int Country_Name_Diff = 33;
-    private int CountryNameDiff = 302;
+    private int groupRowHeight = 68;
+    private int groupANamesBaseY = 33;
+    private int groupBNamesBaseY = 302;
     public int[,] GroupTable = new int[4, 4];
-    private int y = 146;
+    private int firstRowY = 146;
     private bool battingScoreBoard = true;
     private bool Store_Batting_Tab = true;
     public string[] StoreProducts = new string[] { "SPRING BAT", "VAMPIRE BATSMAN", "BAT MAD UMPIRE", "JUMP TO SEMIFINAL", "FIRE BALL", "SPEED BALL", "BALL MAD UMPIRE" };
@@ -947,7 +947,7 @@ public class GameManager : MonoBehaviour
             gui.EndGroup();
             for (int team = 4; team < 8; team++)
             {
-                gui.BeginGroup(75f, Country_Name_Diff - 66 + y1 * team, 229f, 21f, "");
+                gui.BeginGroup(75f, groupANamesBaseY - 66 + groupRowHeight * team, 229f, 21f, "");
                 gui.DrawTexture(0f, -(team * 21), 229f, 168f, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER);
                 gui.EndGroup();
             }
@@ -959,7 +959,7 @@ public class GameManager : MonoBehaviour
             gui.EndGroup();
             for (int team = 0; team < 4; team++)
             {
-                gui.BeginGroup(75f, CountryNameDiff - 66 + y1 * team, 229f, 21f, "");
+                gui.BeginGroup(75f, groupBNamesBaseY - 66 + groupRowHeight * team, 229f, 21f, "");
                 gui.DrawTexture(0f, -(team * 21), 229f, 168f, IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER);
                 gui.EndGroup();
             }
@@ -973,7 +973,7 @@ public class GameManager : MonoBehaviour
         }
         // The asterisk marks the player's row. Its x offset comes from Astrix, indexed by team, so
         // Astrix needs 8 entries.
-        gui.Label(58 + Astrix[TournamentplayerTeamIndex], 198 + y1 * playerTeamGroupIndex, 20f, 50f, "*", 20, Color.white, TextAnchor.UpperCenter);
+        gui.Label(58 + Astrix[TournamentplayerTeamIndex], 198 + groupRowHeight * playerTeamGroupIndex, 20f, 50f, "*", 20, Color.white, TextAnchor.UpperCenter);
 
         if (Tournament_PopUp_Flag)
         {
@@ -1251,10 +1251,10 @@ public class GameManager : MonoBehaviour
             gui.DrawTexture(570f, 95f, 272f, 24f, IMAGE_TYPE.TEX_SCOREBOARD_BATTING_TEXT);
             for (int player = 0; player < 11; player++)
             {
-                gui.Label(65f, y + player * 34, 200f, 75f, "" + TempBattingTeam[player].Name, 14, SharedInstance.myChocklateColor);
-                gui.Label(340f, y + player * 34, 175f, 75f, "" + TempBattingTeam[player].outStatus, 14, SharedInstance.myChocklateColor);
-                gui.Label(590f, y + player * 34, 175f, 75f, "" + TempBattingTeam[player].BatsmanRuns, 14, Color.white);
-                gui.Label(800f, y + player * 34, 175f, 75f, "" + TempBattingTeam[player].BallsPlayed, 14, SharedInstance.myChocklateColor);
+                gui.Label(65f, firstRowY + player * 34, 200f, 75f, "" + TempBattingTeam[player].Name, 14, SharedInstance.myChocklateColor);
+                gui.Label(340f, firstRowY + player * 34, 175f, 75f, "" + TempBattingTeam[player].outStatus, 14, SharedInstance.myChocklateColor);
+                gui.Label(590f, firstRowY + player * 34, 175f, 75f, "" + TempBattingTeam[player].BatsmanRuns, 14, Color.white);
+                gui.Label(800f, firstRowY + player * 34, 175f, 75f, "" + TempBattingTeam[player].BallsPlayed, 14, SharedInstance.myChocklateColor);
             }
             if (gui.Button(42f, 574f, 210f, 52f, IMAGE_TYPE.BTN_SCOREBOARD_BOWLING_NORMAL, IMAGE_TYPE.BTN_SCOREBOARD_BOWLING_ACTIVE, null, ""))
             {
@@ -1275,13 +1275,13 @@ public class GameManager : MonoBehaviour
             gui.DrawTexture(417f, 97f, 478f, 24f, IMAGE_TYPE.TEX_SCOREBOARD_BOWLING_TEXT);
             for (int player = 0; player < 11; player++)
             {
-                gui.Label(64f, y + player * 34, 200f, 75f, "" + TempBowlingTeam[player].Name, 14, SharedInstance.myChocklateColor);
+                gui.Label(64f, firstRowY + player * 34, 200f, 75f, "" + TempBowlingTeam[player].Name, 14, SharedInstance.myChocklateColor);
                 // Overs are shown as whole overs plus balls in tenths. For example, 3 overs and 4
                 // good balls show as 3.4.
-                gui.Label(440f, y + player * 34, 75f, 75f, "" + (TempBowlingTeam[player].OverCount + TempBowlingTeam[player].goodBallsThrown * 0.1f), 14, Color.white);
-                gui.Label(578f, y + player * 34, 75f, 75f, "" + TempBowlingTeam[player].Maidens, 14, SharedInstance.myChocklateColor);
-                gui.Label(707f, y + player * 34, 175f, 75f, "" + TempBowlingTeam[player].BowlerRuns, 14, SharedInstance.myChocklateColor);
-                gui.Label(840f, y + player * 34, 175f, 75f, "" + TempBowlingTeam[player].Wickets, 14, SharedInstance.myChocklateColor);
+                gui.Label(440f, firstRowY + player * 34, 75f, 75f, "" + (TempBowlingTeam[player].OverCount + TempBowlingTeam[player].goodBallsThrown * 0.1f), 14, Color.white);
+                gui.Label(578f, firstRowY + player * 34, 75f, 75f, "" + TempBowlingTeam[player].Maidens, 14, SharedInstance.myChocklateColor);
+                gui.Label(707f, firstRowY + player * 34, 175f, 75f, "" + TempBowlingTeam[player].BowlerRuns, 14, SharedInstance.myChocklateColor);
+                gui.Label(840f, firstRowY + player * 34, 175f, 75f, "" + TempBowlingTeam[player].Wickets, 14, SharedInstance.myChocklateColor);
             }
             if (gui.Button(42f, 574f, 210f, 52f, IMAGE_TYPE.BTN_SCOREBOARD_BATTING_NORMAL, IMAGE_TYPE.BTN_SCOREBOARD_BATTING_ACTIVE, null, ""))
             {
@@ -1694,7 +1694,7 @@ public class GameManager : MonoBehaviour
                 BatsmanScript.SharedInstance.setBatsManDetailsObject();
                 // Rows start at y = 146 and are 34 px apart. For example, batsman 3 is drawn at y
                 // 248.
-                BatsMan_Selected_plate_y = y + BatsManIndex * 34;
+                BatsMan_Selected_plate_y = firstRowY + BatsManIndex * 34;
                 setGameStateAfter(OverChange ? GAME_STATE.BOWLER_SELECT_SCREEN : GAME_STATE.INGAME, 4f);
                 selectBatsman = false;
                 // The list is dropped after each pick so the next pick starts empty.
@@ -1703,19 +1703,19 @@ public class GameManager : MonoBehaviour
             }
             for (int player = 0; player < OpponentTeam.Count; player++)
             {
-                gui.Label(64f, y + player * 34, 200f, 75f, OpponentTeam[player].Name + " (" + OpponentTeam[player].BatsmanTypeLabel + ")", 14, Color.white);
+                gui.Label(64f, firstRowY + player * 34, 200f, 75f, OpponentTeam[player].Name + " (" + OpponentTeam[player].BatsmanTypeLabel + ")", 14, Color.white);
                 if (OpponentTeam[player].isOut)
                 {
-                    gui.DrawTexture(47f, y + player * 34, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_NOT_AVAILABLE);
-                    gui.Label(340f, y + player * 34, 175f, 75f, "" + OpponentTeam[player].outStatus, 14, Color.white);
+                    gui.DrawTexture(47f, firstRowY + player * 34, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_NOT_AVAILABLE);
+                    gui.Label(340f, firstRowY + player * 34, 175f, 75f, "" + OpponentTeam[player].outStatus, 14, Color.white);
                 }
                 else if (!OpponentTeam[player].isAvailable)
                 {
-                    gui.DrawTexture(47f, y + player * 34, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_NOT_AVAILABLE);
-                    gui.Label(340f, y + player * 34, 175f, 75f, "" + OpponentTeam[player].outStatus, 14, Color.white);
+                    gui.DrawTexture(47f, firstRowY + player * 34, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_NOT_AVAILABLE);
+                    gui.Label(340f, firstRowY + player * 34, 175f, 75f, "" + OpponentTeam[player].outStatus, 14, Color.white);
                 }
-                gui.Label(595f, y + player * 34, 175f, 75f, "" + OpponentTeam[player].BatsmanRuns, 14, Color.white);
-                gui.Label(791f, y + player * 34, 175f, 75f, "" + OpponentTeam[player].BallsPlayed, 14, Color.white);
+                gui.Label(595f, firstRowY + player * 34, 175f, 75f, "" + OpponentTeam[player].BatsmanRuns, 14, Color.white);
+                gui.Label(791f, firstRowY + player * 34, 175f, 75f, "" + OpponentTeam[player].BallsPlayed, 14, Color.white);
             }
         }
         else
@@ -1736,7 +1736,7 @@ public class GameManager : MonoBehaviour
                 // Throws if no batsman is available. Callers must only open this screen while one
                 // remains.
                 BatsManIndex = ((Player_Details)Player_Available[0]).PlayerId;
-                BatsMan_Selected_plate_y = y + BatsManIndex * 34;
+                BatsMan_Selected_plate_y = firstRowY + BatsManIndex * 34;
                 selectBatsman = false;
                 Player_Available.Clear();
                 Player_Available = null;
@@ -1749,22 +1749,22 @@ public class GameManager : MonoBehaviour
             gui.DrawTexture(47f, BatsMan_Selected_plate_y, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_SELECTED);
             for (int player = 0; player < PlayerTeam.Count; player++)
             {
-                gui.Label(64f, y + player * 34, 200f, 75f, PlayerTeam[player].Name + " (" + PlayerTeam[player].BatsmanTypeLabel + ")", 14, SharedInstance.myChocklateColor);
+                gui.Label(64f, firstRowY + player * 34, 200f, 75f, PlayerTeam[player].Name + " (" + PlayerTeam[player].BatsmanTypeLabel + ")", 14, SharedInstance.myChocklateColor);
                 if (PlayerTeam[player].isOut)
                 {
-                    gui.DrawTexture(47f, y + player * 34, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_NOT_AVAILABLE);
-                    gui.Label(340f, y + player * 34, 175f, 75f, "" + PlayerTeam[player].outStatus, 14, Color.white);
+                    gui.DrawTexture(47f, firstRowY + player * 34, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_NOT_AVAILABLE);
+                    gui.Label(340f, firstRowY + player * 34, 175f, 75f, "" + PlayerTeam[player].outStatus, 14, Color.white);
                 }
                 else if (!PlayerTeam[player].isAvailable)
                 {
-                    gui.DrawTexture(47f, y + player * 34, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_NOT_AVAILABLE);
-                    gui.Label(340f, y + player * 34, 175f, 75f, "Not out", 14, Color.white);
+                    gui.DrawTexture(47f, firstRowY + player * 34, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_NOT_AVAILABLE);
+                    gui.Label(340f, firstRowY + player * 34, 175f, 75f, "Not out", 14, Color.white);
                 }
-                gui.Label(595f, y + player * 34, 175f, 75f, "" + PlayerTeam[player].BatsmanRuns, 14, Color.white);
-                gui.Label(791f, y + player * 34, 175f, 75f, "" + PlayerTeam[player].BallsPlayed, 14, SharedInstance.myChocklateColor);
-                if (PlayerTeam[player].isAvailable && gui.Button(50f, y + player * 34 - 2, 857f, 20f, "", GUIStyle.none))
+                gui.Label(595f, firstRowY + player * 34, 175f, 75f, "" + PlayerTeam[player].BatsmanRuns, 14, Color.white);
+                gui.Label(791f, firstRowY + player * 34, 175f, 75f, "" + PlayerTeam[player].BallsPlayed, 14, SharedInstance.myChocklateColor);
+                if (PlayerTeam[player].isAvailable && gui.Button(50f, firstRowY + player * 34 - 2, 857f, 20f, "", GUIStyle.none))
                 {
-                    BatsMan_Selected_plate_y = y + player * 34;
+                    BatsMan_Selected_plate_y = firstRowY + player * 34;
                     BatsManIndex = player;
                 }
             }
@@ -1816,8 +1816,8 @@ public class GameManager : MonoBehaviour
                 BatsManIndex = 0;
                 RunnerIndex = 1;
                 BatsmanScript.SharedInstance.setBatsManDetailsObject();
-                BatsMan_Selected_plate_y = y + BatsManIndex * 34;
-                Runner_Selected_plate_y = y + RunnerIndex * 34;
+                BatsMan_Selected_plate_y = firstRowY + BatsManIndex * 34;
+                Runner_Selected_plate_y = firstRowY + RunnerIndex * 34;
                 setGameStateAfter(GAME_STATE.INGAME, 1.2f);
                 selectBatsman = false;
             }
@@ -1825,9 +1825,9 @@ public class GameManager : MonoBehaviour
             gui.DrawTexture(47f, Runner_Selected_plate_y, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_RUNNER_SELECTED);
             for (int player = 0; player < OpponentTeam.Count; player++)
             {
-                gui.Label(64f, y + player * 34, 200f, 75f, OpponentTeam[player].Name + " (" + OpponentTeam[player].BatsmanTypeLabel + ")", 14, SharedInstance.myChocklateColor);
-                gui.Label(662f, y + player * 34, 175f, 75f, "0", 14, Color.white);
-                gui.Label(796f, y + player * 34, 175f, 75f, "0", 14, SharedInstance.myChocklateColor);
+                gui.Label(64f, firstRowY + player * 34, 200f, 75f, OpponentTeam[player].Name + " (" + OpponentTeam[player].BatsmanTypeLabel + ")", 14, SharedInstance.myChocklateColor);
+                gui.Label(662f, firstRowY + player * 34, 175f, 75f, "0", 14, Color.white);
+                gui.Label(796f, firstRowY + player * 34, 175f, 75f, "0", 14, SharedInstance.myChocklateColor);
             }
         }
         else
@@ -1839,8 +1839,8 @@ public class GameManager : MonoBehaviour
             {
                 BatsManIndex = 0;
                 RunnerIndex = 1;
-                BatsMan_Selected_plate_y = y + BatsManIndex * 34;
-                Runner_Selected_plate_y = y + RunnerIndex * 34;
+                BatsMan_Selected_plate_y = firstRowY + BatsManIndex * 34;
+                Runner_Selected_plate_y = firstRowY + RunnerIndex * 34;
                 selectBatsman = false;
             }
             gui.DrawTexture(330f, 52f, 65f, 27f, flagTexture(playerTeamIndex));
@@ -1852,19 +1852,19 @@ public class GameManager : MonoBehaviour
             gui.DrawTexture(47f, Runner_Selected_plate_y, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_SELECTED);
             for (int player = 0; player < PlayerTeam.Count; player++)
             {
-                gui.Label(64f, y + player * 34, 200f, 75f, PlayerTeam[player].Name + " (" + PlayerTeam[player].BatsmanTypeLabel + ")", 14, SharedInstance.myChocklateColor);
-                if (selectOpener && PlayerTeam[player].isAvailable && player != RunnerIndex && gui.Button(50f, y + player * 34 - 2, 857f, 20f, "", GUIStyle.none))
+                gui.Label(64f, firstRowY + player * 34, 200f, 75f, PlayerTeam[player].Name + " (" + PlayerTeam[player].BatsmanTypeLabel + ")", 14, SharedInstance.myChocklateColor);
+                if (selectOpener && PlayerTeam[player].isAvailable && player != RunnerIndex && gui.Button(50f, firstRowY + player * 34 - 2, 857f, 20f, "", GUIStyle.none))
                 {
-                    BatsMan_Selected_plate_y = y + player * 34;
+                    BatsMan_Selected_plate_y = firstRowY + player * 34;
                     BatsManIndex = player;
                 }
-                else if (PlayerTeam[player].isAvailable && BatsManIndex != player && gui.Button(50f, y + player * 34 - 2, 857f, 20f, "", GUIStyle.none))
+                else if (PlayerTeam[player].isAvailable && BatsManIndex != player && gui.Button(50f, firstRowY + player * 34 - 2, 857f, 20f, "", GUIStyle.none))
                 {
-                    Runner_Selected_plate_y = y + player * 34;
+                    Runner_Selected_plate_y = firstRowY + player * 34;
                     RunnerIndex = player;
                 }
-                gui.Label(595f, y + player * 34, 175f, 75f, "0", 14, Color.white);
-                gui.Label(796f, y + player * 34, 175f, 75f, "0", 14, SharedInstance.myChocklateColor);
+                gui.Label(595f, firstRowY + player * 34, 175f, 75f, "0", 14, Color.white);
+                gui.Label(796f, firstRowY + player * 34, 175f, 75f, "0", 14, SharedInstance.myChocklateColor);
             }
         }
         gui.Label(67f, 532f, 400f, 100f, "EXTRAS : 0", 20, Color.white);
@@ -1916,7 +1916,7 @@ public class GameManager : MonoBehaviour
                 // Throws if no bowler is available, because Player_Available[0] is read without a
                 // check.
                 BowlerIndex = bowlers.IndexOf(Player_Available[0]);
-                Bowler_Selected_plate_y = y + BowlerIndex * 34;
+                Bowler_Selected_plate_y = firstRowY + BowlerIndex * 34;
                 BowlerIndex = ((Player_Details)bowlers[BowlerIndex]).PlayerId;
                 Player_Available.Clear();
                 Player_Available = null;
@@ -1932,21 +1932,21 @@ public class GameManager : MonoBehaviour
             {
                 if (PlayerTeam[player].BowlerBowlingType != BOWLER_TYPE.NONE)
                 {
-                    gui.Label(64f, y + row * 34, 270f, 75f, PlayerTeam[player].Name + "  (" + PlayerTeam[player].BowlerBowlingTypeLabel + ")", 14, SharedInstance.myChocklateColor);
-                    gui.Label(440f, y + row * 34, 75f, 75f, "" + PlayerTeam[player].OverCount, 14, Color.white);
-                    gui.Label(578f, y + row * 34, 75f, 75f, "" + PlayerTeam[player].Maidens, 14, SharedInstance.myChocklateColor);
-                    gui.Label(707f, y + row * 34, 175f, 75f, "" + PlayerTeam[player].BowlerRuns, 14, SharedInstance.myChocklateColor);
-                    gui.Label(840f, y + row * 34, 175f, 75f, "" + PlayerTeam[player].Wickets, 14, SharedInstance.myChocklateColor);
+                    gui.Label(64f, firstRowY + row * 34, 270f, 75f, PlayerTeam[player].Name + "  (" + PlayerTeam[player].BowlerBowlingTypeLabel + ")", 14, SharedInstance.myChocklateColor);
+                    gui.Label(440f, firstRowY + row * 34, 75f, 75f, "" + PlayerTeam[player].OverCount, 14, Color.white);
+                    gui.Label(578f, firstRowY + row * 34, 75f, 75f, "" + PlayerTeam[player].Maidens, 14, SharedInstance.myChocklateColor);
+                    gui.Label(707f, firstRowY + row * 34, 175f, 75f, "" + PlayerTeam[player].BowlerRuns, 14, SharedInstance.myChocklateColor);
+                    gui.Label(840f, firstRowY + row * 34, 175f, 75f, "" + PlayerTeam[player].Wickets, 14, SharedInstance.myChocklateColor);
                     // Only bowlers with a bowling type who are still available can be tapped.
                     // Others are greyed out.
-                    if (gui.Button(47f, y + row * 34 - 2, 867f, 34f, "", GUIStyle.none) && PlayerTeam[player].isBowlerAvailable && PlayerTeam[player].BowlerBowlingType != BOWLER_TYPE.NONE)
+                    if (gui.Button(47f, firstRowY + row * 34 - 2, 867f, 34f, "", GUIStyle.none) && PlayerTeam[player].isBowlerAvailable && PlayerTeam[player].BowlerBowlingType != BOWLER_TYPE.NONE)
                     {
-                        Bowler_Selected_plate_y = y + row * 34;
+                        Bowler_Selected_plate_y = firstRowY + row * 34;
                         BowlerIndex = PlayerTeam[player].PlayerId;
                     }
                     else if (!PlayerTeam[player].isBowlerAvailable || PlayerTeam[player].BowlerBowlingType == BOWLER_TYPE.NONE)
                     {
-                        gui.DrawTexture(47f, y + row * 34, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_NOT_AVAILABLE);
+                        gui.DrawTexture(47f, firstRowY + row * 34, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_NOT_AVAILABLE);
                     }
                     row++;
                 }
@@ -1976,7 +1976,7 @@ public class GameManager : MonoBehaviour
                 // The opponent's bowler is a random available one, and the screen continues by
                 // itself after 4 seconds.
                 BowlerIndex = bowlers.IndexOf(Player_Available[Random.Range(0, Player_Available.Count)]);
-                Bowler_Selected_plate_y = y + BowlerIndex * 34;
+                Bowler_Selected_plate_y = firstRowY + BowlerIndex * 34;
                 BowlerIndex = ((Player_Details)bowlers[BowlerIndex]).PlayerId;
                 BowlerScript.SharedInstance.SetBowlerDetailsObject();
                 Player_Available.Clear();
@@ -2002,14 +2002,14 @@ public class GameManager : MonoBehaviour
             {
                 if (OpponentTeam[player].BowlerBowlingType != BOWLER_TYPE.NONE)
                 {
-                    gui.Label(64f, y + row * 34, 270f, 75f, OpponentTeam[player].Name + "  (" + OpponentTeam[player].BowlerBowlingTypeLabel + ")", 14, SharedInstance.myChocklateColor);
-                    gui.Label(440f, y + row * 34, 75f, 75f, "" + OpponentTeam[player].OverCount, 14, Color.white);
-                    gui.Label(578f, y + row * 34, 75f, 75f, "" + OpponentTeam[player].Maidens, 14, SharedInstance.myChocklateColor);
-                    gui.Label(707f, y + row * 34, 175f, 75f, "" + OpponentTeam[player].BowlerRuns, 14, SharedInstance.myChocklateColor);
-                    gui.Label(840f, y + row * 34, 175f, 75f, "" + OpponentTeam[player].Wickets, 14, SharedInstance.myChocklateColor);
+                    gui.Label(64f, firstRowY + row * 34, 270f, 75f, OpponentTeam[player].Name + "  (" + OpponentTeam[player].BowlerBowlingTypeLabel + ")", 14, SharedInstance.myChocklateColor);
+                    gui.Label(440f, firstRowY + row * 34, 75f, 75f, "" + OpponentTeam[player].OverCount, 14, Color.white);
+                    gui.Label(578f, firstRowY + row * 34, 75f, 75f, "" + OpponentTeam[player].Maidens, 14, SharedInstance.myChocklateColor);
+                    gui.Label(707f, firstRowY + row * 34, 175f, 75f, "" + OpponentTeam[player].BowlerRuns, 14, SharedInstance.myChocklateColor);
+                    gui.Label(840f, firstRowY + row * 34, 175f, 75f, "" + OpponentTeam[player].Wickets, 14, SharedInstance.myChocklateColor);
                     if (!OpponentTeam[player].isBowlerAvailable || OpponentTeam[player].BowlerBowlingType == BOWLER_TYPE.NONE)
                     {
-                        gui.DrawTexture(47f, y + row * 34, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_NOT_AVAILABLE);
+                        gui.DrawTexture(47f, firstRowY + row * 34, 867f, 34f, IMAGE_TYPE.TEX_SCOREBOARD_PLAYER_NOT_AVAILABLE);
                     }
                     row++;
                 }
@@ -2450,7 +2450,7 @@ public class GameManager : MonoBehaviour
         PlayerPrefs.SetInt("TournamentOppenentTeamIndex", TournamentOppenentTeamIndex);
     }
 
-    private int GetTournamentOpponentTeam(string Player)
+    private int GetTournamentOpponentTeam(string playerTeamName)
     {
         updatePlayerTournamentRoundIndex = true;
         ArrayList otherGroup = isPlayerInGroupA ? Group_B : Group_A;
@@ -2460,7 +2460,7 @@ public class GameManager : MonoBehaviour
             // then the three grounds for those rounds. For round r the opponent is fixtures[r] and
             // the ground is fixtures[r + 3]. For example, INDIA in round 1 plays WEST INDIES at
             // BRIT OVAL, which is GROUND index 0.
-            string[] fixtures = Matches[Player].Split('#');
+            string[] fixtures = Matches[playerTeamName].Split('#');
             TourGroundIndex = GROUND.IndexOf(fixtures[playerTournamentRoundIndex + 3]);
             ArrayList ownGroup = isPlayerInGroupA ? Group_A : Group_B;
             // Opponent and bystander indices are rows in the player's own group list. They index
