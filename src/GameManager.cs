@@ -811,7 +811,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetInt("ShowTournamentTeamSelectScreen", 1);
             Tournament_PopUp_Flag = false;
             setTournamentParameters();
-            if (SharedInstance.playerTournamentRoundIndex < 3)
+            if (SharedInstance.playerTournamentRoundIndex < (int)TOURNAMENT.SEMI_FINAL)
             {
                 GameStates.SetCurrent_State_TO(GAME_STATE.GROUP_POINTS_TABLE);
             }
@@ -1017,7 +1017,7 @@ public class GameManager : MonoBehaviour
         gui.DrawTexture(275f, 95f, 426f, 44f, IMAGE_TYPE.TEX_TOURNAMENT_GROUP_INFO);
         // Group rounds (0..2) show the first category cell. Knockout rounds 3 and 4 shift by one
         // and two 266 px cells.
-        if (playerTournamentRoundIndex < 3)
+        if (playerTournamentRoundIndex < (int)TOURNAMENT.SEMI_FINAL)
         {
             gui.BeginGroup(153f, 56f, 266f, 21f, "");
             gui.DrawTexture(0f, 0f, 798f, 21f, IMAGE_TYPE.TEX_MATCH_CATEGORY);
@@ -1072,7 +1072,7 @@ public class GameManager : MonoBehaviour
         {
             isPlayingTournament = false;
             setTournamentParameters();
-            if (SharedInstance.playerTournamentRoundIndex < 3)
+            if (SharedInstance.playerTournamentRoundIndex < (int)TOURNAMENT.SEMI_FINAL)
             {
                 GameStates.SetCurrent_State_TO(GAME_STATE.GROUP_POINTS_TABLE);
             }
@@ -2303,7 +2303,7 @@ public class GameManager : MonoBehaviour
     {
         playerTournamentWinCount = 3;
         PlayerPrefs.SetInt("playerTournamentWinCount", playerTournamentWinCount);
-        playerTournamentRoundIndex = 3;
+        playerTournamentRoundIndex = (int)TOURNAMENT.SEMI_FINAL;
         PlayerPrefs.SetInt("playerTournamentRoundIndex", playerTournamentRoundIndex);
     }
 
@@ -2490,7 +2490,7 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetInt("FinalTeamIndex", -1);
             return TEAMS.IndexOf(fixtures[playerTournamentRoundIndex]);
         }
-        if (playerTournamentRoundIndex == 3)
+        if (playerTournamentRoundIndex == (int)TOURNAMENT.SEMI_FINAL)
         {
             // -1 means no semifinal opponent has been drawn yet. Once drawn, the index stays in
             // PlayerPrefs, so leaving and re-entering the screen shows the same opponent.
@@ -2530,7 +2530,7 @@ public class GameManager : MonoBehaviour
             }
             return TEAMS.IndexOf(otherGroup[PlayerPrefs.GetInt("SemiFinalTeamIndex")]);
         }
-        if (playerTournamentRoundIndex == 4)
+        if (playerTournamentRoundIndex == (int)TOURNAMENT.FINAL)
         {
             // The final is always at ground 1.
             TourGroundIndex = 1;
