@@ -97,7 +97,6 @@ public class GameManager : MonoBehaviour
     private bool TournamentLoseFlag;
     public int otherGroupTeam_1;
     public int otherGroupTeam_2;
-    private static Dictionary<string, int> ap;
     private Dictionary<string, string> Team = new Dictionary<string, string>();
     private Dictionary<string, string> BatsMan_Type = new Dictionary<string, string>();
     private Dictionary<string, string> Run_Rate = new Dictionary<string, string>();
