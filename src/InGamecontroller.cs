@@ -1664,7 +1664,7 @@ public class InGamecontroller : MonoBehaviour {
      */
     private void TossResult()
     {
-		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_COMMON_BG);
+		gui.DrawTexture(0,0,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.TEX_COMMON_BG);
 		gui.DrawTexture(122,127,813,419, IMAGE_TYPE.TEX_TOSS_SCREEN_BG);
 		
 		// Flag images follow TEX_INDIA_FLAG in team index order. Country names are 25-pixel rows
@@ -1722,7 +1722,7 @@ public class InGamecontroller : MonoBehaviour {
     private void TargetScreeen()
     {
 		
-		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_COMMON_BG);
+		gui.DrawTexture(0,0,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.TEX_COMMON_BG);
 		gui.DrawTexture(108,156,749,352, IMAGE_TYPE.TEX_TARGET_SCREEN_BG);
 		gui.DrawTexture(450,204,65,27,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INDIA_FLAG + (PlayerPrefs.GetInt("isPlayerBatting") == 1? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
 		gui.BeginGroup(530,204,201,25,"");
@@ -2024,7 +2024,7 @@ public class InGamecontroller : MonoBehaviour {
 	 */
 	private void bowlingTutorial(){
 		
-		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_TUTORIAL_BOWLING);
+		gui.DrawTexture(0,0,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.TEX_TUTORIAL_BOWLING);
 		if (gui.Button(   							8,                        580,                        169,
                                                     43,                       IMAGE_TYPE.BTN_SKIP_NORMAL,
                                                     IMAGE_TYPE.BTN_SKIP_ACTIVE))
@@ -2039,7 +2039,7 @@ public class InGamecontroller : MonoBehaviour {
 	 */
 	private void battingTutorial(){
 		
-		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_TUTORIAL_BATTING);
+		gui.DrawTexture(0,0,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.TEX_TUTORIAL_BATTING);
 		if (gui.Button(   							8,                        580,                        169,
                                                     43,                       IMAGE_TYPE.BTN_SKIP_NORMAL,
                                                     IMAGE_TYPE.BTN_SKIP_ACTIVE))
@@ -2052,7 +2052,7 @@ public class InGamecontroller : MonoBehaviour {
 	 * Usage  : Display Match result and wait for user to press Ok button to continue to rest of the match.
 	 */
 	private void MatchResult_PopUp(){
-		gui.DrawTexture(0,0,960,640,IMAGE_TYPE.TEX_GAME_OVER_BG);
+		gui.DrawTexture(0,0,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.TEX_GAME_OVER_BG);
 		gui.Label(275,190,390,280,"You have Scored \n"+CurrentMatchRuns+" Runs in "+NoOfBalls+" Balls ",24,Color.white,TextAnchor.MiddleCenter);
 		// This runs on every GUI call while the popup is open, so the event is logged again each
 		// frame.
