@@ -1543,7 +1543,7 @@ public class InGamecontroller : MonoBehaviour {
 				if(gui.Button(895-i*55+5, 96f, 55, 55, (IMAGE_TYPE.BTN_SPRING_BAT_NORMAL)+index,(isSelectPowerUp ? ((IMAGE_TYPE.BTN_SPRING_BAT_NORMAL)+index+1) : ((IMAGE_TYPE.BTN_SPRING_BAT_NORMAL)+index)))){
 					if(isSelectPowerUp){
 						isSelectPowerUp	=	false;
-						enableStorePower((STORE)((int)Store.SharedInstance.StoreBattingUnLockList[i]));
+						enableStorePower((STORE)Store.SharedInstance.StoreBattingUnLockList[i]);
 						// The used power-up is removed and the loop restarts at 0 with a new
 						// count, so no entry is skipped or read past the end of the list.
 						Store.SharedInstance.StoreBattingUnLockList.RemoveAt(i);
@@ -1558,7 +1558,7 @@ public class InGamecontroller : MonoBehaviour {
 				if(gui.Button(895-i*55+5, 96f, 55, 55, (IMAGE_TYPE.BTN_SPRING_BAT_NORMAL)+index,(isSelectPowerUp ? ((IMAGE_TYPE.BTN_SPRING_BAT_NORMAL)+index+1) : ((IMAGE_TYPE.BTN_SPRING_BAT_NORMAL)+index)))){
 					if(isSelectPowerUp){
 						isSelectPowerUp	=	false;
-						enableStorePower((STORE)((int)Store.SharedInstance.StoreBowlingUnLockList[i]));
+						enableStorePower((STORE)Store.SharedInstance.StoreBowlingUnLockList[i]);
 						Store.SharedInstance.StoreBowlingUnLockList.RemoveAt(i);
 						noStorePowers	=	Store.SharedInstance.StoreBowlingUnLockList.Count;
 						i=0;
@@ -1669,12 +1669,12 @@ public class InGamecontroller : MonoBehaviour {
 		
 		// Flag images follow TEX_INDIA_FLAG in team index order. Country names are 25-pixel rows
 		// in one texture, clipped by the group.
-		gui.DrawTexture(740,215,150,83,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INDIA_FLAG + GameManager.SharedInstance.playerTeamIndex));
+		gui.DrawTexture(740,215,150,83,IMAGE_TYPE.TEX_INDIA_FLAG + GameManager.SharedInstance.playerTeamIndex);
 		gui.BeginGroup(440,243,201,25,"");
 		gui.DrawTexture(0,-25*GameManager.SharedInstance.playerTeamIndex,201,200,IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_201x200);
 		gui.EndGroup();
 		
-		gui.DrawTexture(740,305,150,83,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INDIA_FLAG + GameManager.SharedInstance.opponentTeamIndex));
+		gui.DrawTexture(740,305,150,83,IMAGE_TYPE.TEX_INDIA_FLAG + GameManager.SharedInstance.opponentTeamIndex);
 		gui.BeginGroup(440,333,201,25,"");
 		gui.DrawTexture(0,-25*GameManager.SharedInstance.opponentTeamIndex,201,200,IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_201x200);
 		gui.EndGroup();
@@ -1724,7 +1724,7 @@ public class InGamecontroller : MonoBehaviour {
 		
 		gui.DrawTexture(0,0,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.TEX_COMMON_BG);
 		gui.DrawTexture(108,156,749,352, IMAGE_TYPE.TEX_TARGET_SCREEN_BG);
-		gui.DrawTexture(450,204,65,27,(IMAGE_TYPE)(IMAGE_TYPE.TEX_INDIA_FLAG + (PlayerPrefs.GetInt("isPlayerBatting") == 1? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex)));
+		gui.DrawTexture(450,204,65,27,IMAGE_TYPE.TEX_INDIA_FLAG + (PlayerPrefs.GetInt("isPlayerBatting") == 1? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex));
 		gui.BeginGroup(530,204,201,25,"");
 		gui.DrawTexture(0,-25*(PlayerPrefs.GetInt("isPlayerBatting") == 1? GameManager.SharedInstance.playerTeamIndex : GameManager.SharedInstance.opponentTeamIndex),201,200,IMAGE_TYPE.TEX_COUNTRY_NAME_CENTER_201x200);
 		gui.EndGroup();
