@@ -279,11 +279,11 @@ public class InGamecontroller : MonoBehaviour {
 	private void loadFieldingPositions(){
 		
 		FieldingPositions			= new Transform[20];
-		for(int x = 0; x < FieldingPositions.Length; x++)
+		for(int i = 0; i < FieldingPositions.Length; i++)
         {
             // Positions are found by name, "Fielding - Type1" to "Type20". A missing one makes
             // .transform throw.
-            FieldingPositions[x]	=	GameObject.Find("Fielding - Type"+(x+1)).transform;
+            FieldingPositions[i]	=	GameObject.Find("Fielding - Type"+(i+1)).transform;
         }
 	}
 	/*
@@ -459,19 +459,19 @@ public class InGamecontroller : MonoBehaviour {
 		
 		// Counts the run of consecutive wickets at the end of the over. Any non-wicket entry
 		// resets the run to 0.
-		int tempHatrickCount = 0;
+		int wicketStreak = 0;
 		// WicketSequenceList gets a 0 for each delivery when bowling starts. The foreach casts
 		// each entry to int, so every entry added must be an int.
 		foreach(int i in WicketSequenceList){
 			if(i == 1){
-				tempHatrickCount ++;
+				wicketStreak ++;
 			}else{
-				tempHatrickCount = 0;
+				wicketStreak = 0;
 			}
 		}
 		// Integer division turns that run into whole hat-tricks. Example: a run of 3 gives 1, a
 		// run of 5 gives 1, and a run of 6 gives 2. A run of 2 gives 0.
-		HatrickCount = tempHatrickCount / 3;
+		HatrickCount = wicketStreak / 3;
 	}
 	/*
 	 * Method : updateTournamentWicketCount()
@@ -844,15 +844,15 @@ public class InGamecontroller : MonoBehaviour {
 		int index							=	-1;
 		
 		// Fielders with a Bowler set are left out, so the bowler never chases the ball.
-		for(int y=0; y < Fielders.Length; y++)
+		for(int i=0; i < Fielders.Length; i++)
 		{
-			if(Fielders[y] != null && Fielders[y].Bowler == null)
+			if(Fielders[i] != null && Fielders[i].Bowler == null)
 			{
-				float distanceNow				= 	Vector3.Distance(Fielders[y].transform.position, BallScript.SharedInstance.transform.position);
+				float distanceNow				= 	Vector3.Distance(Fielders[i].transform.position, BallScript.SharedInstance.transform.position);
 				if(distanceNow < shortestDistance){
 					
 					shortestDistance			=	distanceNow;
-					index						=	y;
+					index						=	i;
 				}
 			}
 		}
@@ -1075,10 +1075,10 @@ public class InGamecontroller : MonoBehaviour {
 				// before use. Example: difficulty 0 with 10 wickets gives a target between 88 and
 				// 108.
 				float[] runrange	=	{8.8f,9.8f,10.4f,11.5f,11.8f,13.0f};
-				float minRunldiff 			= 	runrange[PlayerPrefs.GetInt("DifficultyIndex")*2];
-				float maxRunldiff			= 	runrange[(PlayerPrefs.GetInt("DifficultyIndex")*2)+1] + 1.0f;
+				float minRunsPerWicket 			= 	runrange[PlayerPrefs.GetInt("DifficultyIndex")*2];
+				float maxRunsPerWicket			= 	runrange[(PlayerPrefs.GetInt("DifficultyIndex")*2)+1] + 1.0f;
 				// The target scales with the wickets allowed, not with overs.
-				TargetRuns					= 	(int)(Random.Range( minRunldiff , maxRunldiff ) * PlayerPrefs.GetInt("TotalWicketsforPlay"));
+				TargetRuns					= 	(int)(Random.Range( minRunsPerWicket , maxRunsPerWicket ) * PlayerPrefs.GetInt("TotalWicketsforPlay"));
 				
 				break;
 			
