@@ -125,7 +125,7 @@ public class SwipeControl
 		} else {
 			// Left-handers use a mirrored sector order counted down from 10.
 			degree = ClampAngle (degree + 180, 0, 360);
-			return (BATSMAN_STATES)(int)Mathf.Max (0, 11 - (degree / shotAngleConstant) - 1);
+			return (BATSMAN_STATES)(int)Mathf.Max (0, Constants.totalNumberOfShots - (degree / shotAngleConstant) - 1);
 		}
 		
 		
@@ -146,26 +146,26 @@ public class SwipeControl
 	public void setSwipeDirection ()
 	{
 		// Picks a random angle inside the shot state's 32-degree sector.
-		float ls = ((int)BatsmanScript.SharedInstance.currentState) * shotAngleConstant;
-		float le = (ls) + shotAngleConstant;
-		float rk = Random.Range (ls, le);
+		float sectorStart = ((int)BatsmanScript.SharedInstance.currentState) * shotAngleConstant;
+		float sectorEnd = (sectorStart) + shotAngleConstant;
+		float shotAngle = Random.Range (sectorStart, sectorEnd);
 		
-		if (rk < 0) {
-			rk = rk + 360;
+		if (shotAngle < 0) {
+			shotAngle = shotAngle + 360;
 		}
 		
 		if (BatsmanScript.SharedInstance.batsManType == BATSMAN_TYPE.LH_BATSMAN) {
-			rk = rk + 270;
-			SwipeIndicator.rotation = Quaternion.Euler (0f, rk, 0f);
+			shotAngle = shotAngle + 270;
+			SwipeIndicator.rotation = Quaternion.Euler (0f, shotAngle, 0f);
 		} else {
-			SwipeIndicator.rotation = Quaternion.Euler (0f, 70 - rk, 0f);
+			SwipeIndicator.rotation = Quaternion.Euler (0f, 70 - shotAngle, 0f);
 		}
 	}
 
 	public void setLaftAngle ()
 	{
-		float litDiffXS = 340;
-		float litDiffXend = 350;
+		float minPitch = 340;
+		float maxPitch = 350;
 		if (!InGamecontroller.SharedInstance.isPlayerBatting) {
 			
 			int difficulty = 40; 
@@ -183,24 +183,24 @@ public class SwipeControl
 				break;
 			}
 			if (Random.Range (0, 100) <= difficulty) {
-				litDiffXS = 340;
-				litDiffXend = 350;		
+				minPitch = 340;
+				maxPitch = 350;		
 
 			} else {
-				litDiffXS = 350;
-				litDiffXend = 370;			
+				minPitch = 350;
+				maxPitch = 370;			
 			}
 		
 		}
 		// Pitch is the X Euler angle; the spring bat fixes it at 338 and the vampire power at 355,
 		// which overrides it.
-		float nextvar = (InGamecontroller.SharedInstance.use_Power_SpringBat) ? 338 : Random.Range (litDiffXS, litDiffXend);
+		float pitchAngle = (InGamecontroller.SharedInstance.use_Power_SpringBat) ? 338 : Random.Range (minPitch, maxPitch);
 		
 
 		if (InGamecontroller.SharedInstance.use_Power_VampireBatsMan) {
-			nextvar = 355;
+			pitchAngle = 355;
 		}
-		SwipeIndicator.rotation = Quaternion.Euler (nextvar, SwipeIndicator.rotation.eulerAngles.y, 0);		
+		SwipeIndicator.rotation = Quaternion.Euler (pitchAngle, SwipeIndicator.rotation.eulerAngles.y, 0);		
 	}
 	
 	public float ClampAngle (float angle, float min, float max)
