@@ -60,7 +60,7 @@ public class BallCursor : MonoBehaviour {
 	
 	private int PedalFingerId;
 	public bool checkTap = false;
-	Vector3 Temp;
+	Vector3 cursorStartPos;
 	
 		void Disable()
 {
@@ -115,7 +115,7 @@ public class BallCursor : MonoBehaviour {
 		{	
 			Touch evt = Input.GetTouch(i);
 			
-			Ray check  = Camera.main.ScreenPointToRay( Input.GetTouch(i).position);
+			Ray ray  = Camera.main.ScreenPointToRay( Input.GetTouch(i).position);
 			bool hasHit = false;
 			
 			// A finger latches when it lands inside the touch zone in touch-pad mode, or when its
@@ -127,7 +127,7 @@ public class BallCursor : MonoBehaviour {
 			}
 			else
 			{
-				if(Physics.Raycast(check,out hit) )
+				if(Physics.Raycast(ray,out hit) )
 				{
 					if(hit.collider.tag == "Player"){
 						hasHit = true;
@@ -201,12 +201,12 @@ public class BallCursor : MonoBehaviour {
 	/// Records where the cursor started so later drags move it relative to that spot and it does
 	/// not jump to the pointer.
 	/// </summary>
-	public void OnTouchBegan(float deltaX, float deltaY)
+	public void OnTouchBegan(float screenX, float screenY)
 	{
 		checkTap = true;
-		Temp = gameObject.transform.position;
+		cursorStartPos = gameObject.transform.position;
 		screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
-		offset = gameObject.transform.position -  Camera.main.ScreenToWorldPoint(new Vector3(deltaX,  deltaY, screenPoint.z ));
+		offset = gameObject.transform.position -  Camera.main.ScreenToWorldPoint(new Vector3(screenX,  screenY, screenPoint.z ));
 	}
 	
 	public void OnTouchStationary()
@@ -217,12 +217,12 @@ public class BallCursor : MonoBehaviour {
 	/// Screen y sets world z. X stays within plus or minus xLimit, and z stays between 3 and
 	/// yLimit.
 	/// </summary>
-	public void OnTouchMoved(float deltaX, float deltaY)
+	public void OnTouchMoved(float screenX, float screenY)
 	{
 		checkTap = false;
-		Vector3 curScreenPoint = new Vector3(deltaX,  deltaY, screenPoint.z);
+		Vector3 curScreenPoint = new Vector3(screenX,  screenY, screenPoint.z);
 		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;		
-		transform.position = new Vector3(Mathf.Clamp( curPosition.x,-xLimit,xLimit),0,Mathf.Clamp(Temp.z + curPosition.y,3,yLimit));
+		transform.position = new Vector3(Mathf.Clamp( curPosition.x,-xLimit,xLimit),0,Mathf.Clamp(cursorStartPos.z + curPosition.y,3,yLimit));
 	}
 	
 	public void OnTouchReleased()

@@ -194,17 +194,17 @@ public class Fielder : MonoBehaviour
         if ((fieldingActivated) && (ballPick == false) && (Bowler == null) && (relativePosition.y <= 30))
         {
             
-            Vector3 tmp = new Vector3(Swipe.position.x, 0, Swipe.position.z) - new Vector3(Ball.position.x, 0, Ball.position.z);
+            Vector3 ballPath = new Vector3(Swipe.position.x, 0, Swipe.position.z) - new Vector3(Ball.position.x, 0, Ball.position.z);
             // A fielder reacts when the ball's path from the swipe point lies within 22 degrees of
             // where the fielder faces, or when it was already activated.
-            if (Vector3.Angle(tmp, transform.forward) < 22 || activate)
+            if (Vector3.Angle(ballPath, transform.forward) < 22 || activate)
             {
-                tmp = new Vector3(Ball.position.x, 0, Ball.position.z) - new Vector3(Swipe.position.x, 0, Swipe.position.z);
-                tmp.Normalize();
+                ballPath = new Vector3(Ball.position.x, 0, Ball.position.z) - new Vector3(Swipe.position.x, 0, Swipe.position.z);
+                ballPath.Normalize();
                 // The aim point is pushed past the ball along the swipe direction, by the
                 // fielder's distance divided by 1.4. A fielder 14 units away aims 10 units beyond
                 // the ball.
-                NearPointToBall.position = new Vector3(Ball.position.x, 0, Ball.position.z) + tmp * (Vector3.Distance(new Vector3(Ball.position.x, 0, Ball.position.z), transform.position) / 1.4f);
+                NearPointToBall.position = new Vector3(Ball.position.x, 0, Ball.position.z) + ballPath * (Vector3.Distance(new Vector3(Ball.position.x, 0, Ball.position.z), transform.position) / 1.4f);
                 NearPointToBall.LookAt(Ball.transform);
 
                 activate = true;

@@ -461,16 +461,16 @@ public class WicketKeeper : MonoBehaviour
 			showStumpAnimation = false;
 
 			// Range gives 0–99, so the three variants split 41/30/29 percent.
-			int record =Random.Range(0,100);
+			int roll =Random.Range(0,100);
 			if(stumpRightSide)
 			{
-				if(record <= 40)
+				if(roll <= 40)
 				{
 				Stumps.SharedInstance.play (STUMPS_ANIMATION.STUMPING_LEFT_1);
 
 				}
 				else
-				if(record <=70)
+				if(roll <=70)
 				{
 					Stumps.SharedInstance.play (STUMPS_ANIMATION.STUMPING_LEFT_2);
 				}
@@ -481,13 +481,13 @@ public class WicketKeeper : MonoBehaviour
 			}
 			else
 			{
-				if(record <= 40)
+				if(roll <= 40)
 				{
 					Stumps.SharedInstance.play (STUMPS_ANIMATION.STUMPING_RIGHT_1);
 					
 				}
 				else
-				if(record <= 70)
+				if(roll <= 70)
 				{
 					Stumps.SharedInstance.play (STUMPS_ANIMATION.STUMPING_RIGHT_2);
 				}
