@@ -121,20 +121,20 @@ public class BallIndicatorScript : MonoBehaviour {
 		MySound.playSound(SOUND_CLIP.INGAME_CROWD_MUSIC, transform, 0.5f, true);
 		ballSpinDirection = 0;
 		if (InGamecontroller.SharedInstance.isPlayerBatting) {
-			Vector3 temppos;
+			Vector3 cursorPos;
 			// Spin bowlers get only the first two length types and others get any of four. Length
 			// balls scatter within 1 unit and the rest within 2.
 			ballLenghtType = (BALL_LENGTH_TYPES)Random.Range(0, (BowlerScript.SharedInstance.bowlerType == BOWLER_TYPE.SPIN_BOWLER)?2:4);
 			
 			if (ballLenghtType == BALL_LENGTH_TYPES.GOOD_LENGTH) {
-				 temppos = new Vector3(BallLengthTypes [(int)ballLenghtType].position.x + Random.Range(-1f,1f), 0, 
+				 cursorPos = new Vector3(BallLengthTypes [(int)ballLenghtType].position.x + Random.Range(-1f,1f), 0, 
 					BallLengthTypes [(int)ballLenghtType].position.z + Random.Range(-1f,1f));
 			} else {
-					 temppos = new Vector3(BallLengthTypes [(int)ballLenghtType].position.x + Random.Range(-2f,2f), 0, 
+					 cursorPos = new Vector3(BallLengthTypes [(int)ballLenghtType].position.x + Random.Range(-2f,2f), 0, 
 					BallLengthTypes [(int)ballLenghtType].position.z + Random.Range(-2f,2f));
 			}
 			
-			BallCursorTrans.position = temppos;
+			BallCursorTrans.position = cursorPos;
 			InGamecontroller.SharedInstance.setCurrentInGameStateTo(INGAME_STATES.SET_BOWLING_SPEED);
 
 		} else { 
@@ -169,7 +169,7 @@ public class BallIndicatorScript : MonoBehaviour {
 			// Sweeps from 0 to 1 and back each two seconds until a tap anywhere on the play area
 			// stops it.
 			indicatorCurrentValue = Mathf.PingPong(Time.time, 1);
-			if (gui.Button (0, 120, 960, 520, "", GUIStyle.none)) {
+			if (gui.Button (0, 120, Constants.customWidth, 520, "", GUIStyle.none)) {
 				InGamecontroller.SharedInstance.setCurrentInGameStateTo (INGAME_STATES.SET_SPIN_DIR);
 			}
 		}
@@ -203,7 +203,7 @@ public class BallIndicatorScript : MonoBehaviour {
 		else {
 			// Cycles spin through -2 to 2 as it sweeps 0 to 5 and back every 5 seconds.
 			ballSpinDirection = (int)Mathf.PingPong(Time.time*2, 5) - 2;
-			if (gui.Button (0, 120, 960, 520, "", GUIStyle.none)) {
+			if (gui.Button (0, 120, Constants.customWidth, 520, "", GUIStyle.none)) {
 				InGamecontroller.SharedInstance.setCurrentInGameStateTo (INGAME_STATES.START_BOWLING);
 			}
 		}

@@ -79,7 +79,7 @@ public class ThrowBall : MonoBehaviour
 		objectTrans.position = Vector3.Lerp(startPos, target.position, lerpPos);
 		// Adds a sine arc peaking at trajectoryHeight halfway and ending flat on the target.
 		objectTrans.position = new Vector3(objectTrans.position.x, 
-		                                   objectTrans.position.y + trajectoryHeight * Mathf.Sin(lerpPos * 3.1415927f),
+		                                   objectTrans.position.y + trajectoryHeight * Mathf.Sin(lerpPos * Mathf.PI),
 		                                   objectTrans.position.z);
 	}
 
