@@ -15,21 +15,21 @@ public class Test : MonoBehaviour
 	void Start ()
 	{
 	
-		List<Player_Details> Data1 = new List<Player_Details> ();
+		List<Player_Details> players = new List<Player_Details> ();
 		
-		Player_Details wwasdasdasdasd = new Player_Details ();
+		Player_Details firstPlayer = new Player_Details ();
 		
-		Player_Details asda = new Player_Details ();
-		Player_Details lk = new Player_Details ();
+		Player_Details secondPlayer = new Player_Details ();
+		Player_Details thirdPlayer = new Player_Details ();
 		
 		
-		Data1.Add (wwasdasdasdasd);
-		Data1.Add (asda);
-		Data1.Add (lk);
+		players.Add (firstPlayer);
+		players.Add (secondPlayer);
+		players.Add (thirdPlayer);
 		// Order comes only from Player_Details.CompareByRuns.
-		Data1.Sort (Player_Details.CompareByRuns);
+		players.Sort (Player_Details.CompareByRuns);
 		
-		foreach (Player_Details pd in Data1) {
+		foreach (Player_Details player in players) {
 		
 		}
 	}
