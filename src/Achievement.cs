@@ -17,7 +17,7 @@ public class Achievement : MonoBehaviour {
 	
 	public int count = 0;
 	
-	private string teststring = "teststring";
+	private string lastUnlockMessage = "teststring";
 	private static Achievement _instance = null;
 	
 	public static Achievement SharedInstance
@@ -34,7 +34,7 @@ public class Achievement : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		string st1 = "SERIAL's HITTER".Replace(" ",string.Empty).ToLower().Replace("'s",string.Empty).ToLower();
+		string serialHitterId = "SERIAL's HITTER".Replace(" ",string.Empty).ToLower().Replace("'s",string.Empty).ToLower();
 	}
    
   public void AchievementsGUI()
@@ -55,7 +55,7 @@ public class Achievement : MonoBehaviour {
 	PlayerPrefs.SetInt(GameManager.SharedInstance.AchievementIcons[(int)achievementId],1);
 	achievementList.Add(achievementId);
 	string achievementIdString = GameManager.SharedInstance.AchievementIds[(int)achievementId];
-	teststring = "inside post achievement id"+achievementIdString+"count:"+count;
+	lastUnlockMessage = "inside post achievement id"+achievementIdString+"count:"+count;
 	if(!showAchievement)
 	{
 	StartCoroutine(moveAchievementPlate());
