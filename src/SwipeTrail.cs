@@ -47,15 +47,15 @@ public class SwipeTrail : MonoBehaviour
 			swipeMovingObject = Instantiate (swipeParticle) as Transform;
 			// Only the depth of this point is used to put the screen points onto a plane in front
 			// of the trail camera.
-			Vector3 k = TrailCamera.WorldToScreenPoint (StartPos);
-			swipeMovingObject.position = TrailCamera.ScreenToWorldPoint (new Vector3 (StartPos.x, StartPos.y, k.z));
-			endPos = TrailCamera.ScreenToWorldPoint (new Vector3 (EndPos.x, EndPos.y, k.z));
+			Vector3 startScreenPoint = TrailCamera.WorldToScreenPoint (StartPos);
+			swipeMovingObject.position = TrailCamera.ScreenToWorldPoint (new Vector3 (StartPos.x, StartPos.y, startScreenPoint.z));
+			endPos = TrailCamera.ScreenToWorldPoint (new Vector3 (EndPos.x, EndPos.y, startScreenPoint.z));
 
 		} else if (swipeMovingObject == null) {
 			swipeMovingObject = Instantiate (swipeParticle) as Transform;
-			Vector3 k = TrailCamera.WorldToScreenPoint (StartPos);
-			swipeMovingObject.position = TrailCamera.ScreenToWorldPoint (new Vector3 (StartPos.x, StartPos.y, k.z));
-			endPos = TrailCamera.ScreenToWorldPoint (new Vector3 (EndPos.x, EndPos.y, k.z));
+			Vector3 startScreenPoint = TrailCamera.WorldToScreenPoint (StartPos);
+			swipeMovingObject.position = TrailCamera.ScreenToWorldPoint (new Vector3 (StartPos.x, StartPos.y, startScreenPoint.z));
+			endPos = TrailCamera.ScreenToWorldPoint (new Vector3 (EndPos.x, EndPos.y, startScreenPoint.z));
 
 		}
 
