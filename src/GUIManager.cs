@@ -128,7 +128,7 @@ public class GUIManager : MonoBehaviour
 		// Drawn last, so the loading screen covers everything else.
 		if(GameManager.SharedInstance.isLoading)
 		{
-			gui.DrawTexture(0f,0f,960f,640f,IMAGE_TYPE.TEX_LOADING_SCREEN);
+			gui.DrawTexture(0f,0f,Constants.customWidth,Constants.customHeight,IMAGE_TYPE.TEX_LOADING_SCREEN);
 			gui.DrawTexture(0f,0f,78f,96f,IMAGE_TYPE.TEX_BELTARIX_LOGO);
 		}
 	}
