@@ -13,7 +13,7 @@ public class Effects : MonoBehaviour
 	public EFFECTS currentEffect;
 	
 	public bool showEffect;
-    private bool stopcoroutine;
+    private bool showPendingEffect;
 
 	private int rowCount = 3;
 	private int colCount = 3;
@@ -61,14 +61,14 @@ public class Effects : MonoBehaviour
     {
         // The flag is set before the delayed show. A DisplayEffect(NONE) during the wait clears it
         // and stops the coroutine, so the pending effect never appears.
-        stopcoroutine = true;
+        showPendingEffect = true;
         StartCoroutine(EffectWait(effect, sec));
     }
 
     IEnumerator EffectWait(EFFECTS effect, float sec)
     {
         yield return new WaitForSeconds(sec);
-        if (stopcoroutine)
+        if (showPendingEffect)
             DisplayEffect(effect);
 
     }
@@ -88,7 +88,7 @@ public class Effects : MonoBehaviour
 			MySound.StopSound(SOUND_CLIP.INGAME_CROWD_MUSIC, 0.5f, InGamecontroller.SharedInstance.transform);
             MySound.StopSound(SOUND_CLIP.CROWD_MEDIUM, 0.5f, BowlerScript.SharedInstance.transform);
             MySound.StopSound(SOUND_CLIP.CROWD_MEDIUM, 0.5f, Umpire.SharedInstance.transform);
-            stopcoroutine = false;
+            showPendingEffect = false;
             StopAllCoroutines();
 			break;
 			
