@@ -19,7 +19,7 @@ public class Tutorial : MonoBehaviour {
 	}
 
 	public void TutorialGUI(){
-		gui.DrawTexture(0, 0, 960, 640, IMAGE_TYPE.TEX_TUTORIAL);
+		gui.DrawTexture(0, 0, Constants.customWidth, Constants.customHeight, IMAGE_TYPE.TEX_TUTORIAL);
 	}
 }
 
